@@ -1,0 +1,90 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+
+using PelbeVex.DemoSystem.Core.Editors.Manager;
+using PelbeVex.DemoSystem.Core.Elements;
+using PelbeVex.DemoSystem.Core.Managers;
+
+namespace PelbeVex.DemoSystem.Core.Editors.Element
+{
+    public partial class ElementEditorPanel : EditorPanel
+    {
+
+        public ElementEditorPanel()
+        {
+            InitializeComponent();
+        }
+
+        protected override void LoadElementController()
+        {
+            this.lblEditorType.Text = string.Format("Generic Element Editor [{0}]", elementController.ElementType);
+
+            // Get the element Factory
+            IElementFactory ef = ElementFactoriesManager.Instance().GetFactory(ElementController.ElementType);
+
+            // Serialize the element
+            string xml = ef.Serialize(elementController.Element);
+            
+            // Pretty Print
+            xml = xml.Replace(">", "#@#\n");
+            // Every ">" ends up followed by a newline, so "<a><b/></a>" becomes
+            // "<a>\n<b/>\n</a>\n". This includes any ">" inside text or attribute values.
+            xml = xml.Replace("#@#", ">");
+
+            // Load the element into the text box
+            this.rtbElement.Text = xml;            
+            // Puts the caret at the start so the box opens scrolled to the top.
+            this.rtbElement.Select(0, 0);
+        }
+
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            // Get the element Factory
+            IElementFactory ef = ElementFactoriesManager.Instance().GetFactory(ElementController.ElementType);
+
+            XmlDocument xmlDoc = new XmlDocument();
+            // With no resolver, DTD or entity references in the edited text are not fetched during
+            // parsing.
+            xmlDoc.XmlResolver = null;
+
+            // Parse errors are only reported here and are not rethrown.
+            try
+            {
+                xmlDoc.LoadXml(this.rtbElement.Text);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show("Xml Parsing Error: " + exc.Message);
+            }
+
+
+            // Try to load the values into the element
+            try
+            {
+                // LoadValues receives the first node of the document, so the text needs to start
+                // with the element itself rather than a declaration or comment.
+                ef.LoadValues(elementController.Element, xmlDoc.FirstChild);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show("Value Loading Error: " + exc.Message);
+            }
+            
+            
+        }
+
+        public class ElementEditorPanelFactory : EditorPanel.EditorPanelFactory
+        {
+            public override string ElementType
+            {
+                get { return "element"; }
+            }
+
+            protected override EditorPanel createEditorPanel()
+            {
+                return new ElementEditorPanel();
+            }
+        }
+    }
+}
