@@ -414,6 +414,73 @@ namespace Graph
         [global::System.Runtime.InteropServices.DispId(24)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void GetPlotType([global::System.Runtime.InteropServices.In()] ref int PlotType);
+        
+        [global::System.Runtime.InteropServices.DispId(-501)]
+        uint BackColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(-503)]
+        uint BorderColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(-513)]
+        uint ForeColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(1)]
+        string Title { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(2)]
+        string xLable { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(3)]
+        string yLable { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(4)]
+        int Columns { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(5)]
+        int Rows { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(6)]
+        int MarginBottom { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(7)]
+        int MarginTop { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(8)]
+        int MarginRight { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(9)]
+        int MarginLeft { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+    }
+    
+    /// <summary>
+    /// The coclass interface: ISmartGraph with the events, created as SmartGraphClass.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport()]
+    [global::System.Runtime.InteropServices.Guid("1EECA078-14D3-427D-AEA5-F9342ABBFC7C")]
+    [global::System.Runtime.InteropServices.CoClass(typeof(SmartGraphClass))]
+    public interface SmartGraph : ISmartGraph, _ISmartGraphEvents_Event
+    {
+    }
+    
+    /// <summary>
+    /// The events of _ISmartGraphEvents as add and remove methods, served by the event provider.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComEventInterface(typeof(_ISmartGraphEvents), typeof(_ISmartGraphEvents_EventProvider))]
+    [global::System.Runtime.InteropServices.TypeLibType(16)]
+    [global::System.Runtime.InteropServices.ComVisible(false)]
+    public interface _ISmartGraphEvents_Event
+    {
+        void add_LButtonDown(_ISmartGraphEvents_LButtonDownEventHandler handler);
+        
+        void remove_LButtonDown(_ISmartGraphEvents_LButtonDownEventHandler handler);
+        
+        void add_LButtonUp(_ISmartGraphEvents_LButtonUpEventHandler handler);
+        
+        void remove_LButtonUp(_ISmartGraphEvents_LButtonUpEventHandler handler);
+        
+        void add_MouseMove(_ISmartGraphEvents_MouseMoveEventHandler handler);
+        
+        void remove_MouseMove(_ISmartGraphEvents_MouseMoveEventHandler handler);
     }
     /// <summary>
     /// Creatable COM class for the chart. Its methods have no managed body: calls go to the native
@@ -500,6 +567,60 @@ namespace Graph
         [global::System.Runtime.InteropServices.DispId(24)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetPlotType([global::System.Runtime.InteropServices.In()] ref int PlotType);
+        
+        [global::System.Runtime.InteropServices.DispId(-501)]
+        public virtual extern uint BackColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(-503)]
+        public virtual extern uint BorderColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(-513)]
+        public virtual extern uint ForeColor { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(1)]
+        public virtual extern string Title { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(2)]
+        public virtual extern string xLable { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(3)]
+        public virtual extern string yLable { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(4)]
+        public virtual extern int Columns { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(5)]
+        public virtual extern int Rows { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(6)]
+        public virtual extern int MarginBottom { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(7)]
+        public virtual extern int MarginTop { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(8)]
+        public virtual extern int MarginRight { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.InteropServices.DispId(9)]
+        public virtual extern int MarginLeft { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void add_LButtonDown(_ISmartGraphEvents_LButtonDownEventHandler handler);
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void remove_LButtonDown(_ISmartGraphEvents_LButtonDownEventHandler handler);
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void add_LButtonUp(_ISmartGraphEvents_LButtonUpEventHandler handler);
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void remove_LButtonUp(_ISmartGraphEvents_LButtonUpEventHandler handler);
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void add_MouseMove(_ISmartGraphEvents_MouseMoveEventHandler handler);
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void remove_MouseMove(_ISmartGraphEvents_MouseMoveEventHandler handler);
     }
     
     /// <summary>
