@@ -36,6 +36,8 @@ namespace PelbeVex.BgPartyInvitation.BomberMan
                 element.Width.Set(100f);
                 element.Length.Set(100f);
                 element.MaterialList.Set("Examples/OgreHead");
+                element.StartPosition.Set(new Math3D.Vector3(0f, 0f, 0f));
+                element.RandomSeed.Set(0);
             }
 
             public override string GetElementTagName()

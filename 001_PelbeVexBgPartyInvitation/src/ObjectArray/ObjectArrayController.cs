@@ -27,10 +27,12 @@ namespace PelbeVex.BgPartyInvitation.ObjectArray
             }
 
             /// <summary>
-            /// Adds no defaults, so a new object array keeps whatever the element sets itself.
+            /// A new object array starts on the repository's dummy mesh.
             /// </summary>
             protected override void SetDefaultValues(ElementController elmCtrl, ElementsRepository elmRepository)
             {
+                ((ObjectArray)elmCtrl.Element).MeshElement.Element =
+                    elmRepository.GetDummyElement(typeof(PelbeVex.DemoSystem.Core.Elements.Resources.MeshElement));
             }
 
             public override string GetElementTagName()

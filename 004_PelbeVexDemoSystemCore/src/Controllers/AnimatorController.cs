@@ -102,12 +102,12 @@ namespace PelbeVex.DemoSystem.Core.Controllers
 				// wrote there.
 				animatorController.animator = animatorFactory.CreateAnimator(animatorXmlData.FirstChild);
 				
-				// Interval animators count as Translation. Every other animator type counts as
-				// Rotation.
+				// Interval animators count as Interval. Every other animator type counts as
+				// Event.
 				if(typeof(Interval).IsInstanceOfType(animatorController.animator))
-					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Translation;
+					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Interval;
 				else
-					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Rotation;
+					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Event;
 				
 				return animatorController;
 			}
@@ -126,9 +126,9 @@ namespace PelbeVex.DemoSystem.Core.Controllers
 				animatorController.animator = animatorFactory.CreateNewAnimator(elementsRepository);
 						
 				if(typeof(Interval).IsInstanceOfType(animatorController.animator))
-					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Translation;
+					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Interval;
 				else
-					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Rotation;
+					animatorController.animatorFamily = PelbeVex.DemoSystem.Core.Animators.Animator.AnimatorFamily.Event;
 				
 				return animatorController;
 			}

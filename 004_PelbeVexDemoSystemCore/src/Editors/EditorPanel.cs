@@ -6,13 +6,8 @@ using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Repositories;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Managers;
-using PelbeVex.DemoSystem.Core.Events;
 using PelbeVex.DemoSystem.Core.Parameters;
-using PelbeVex.DemoSystem.Core.Parameters.Matchers;
 using PelbeVex.DemoSystem.Core.Ogre;
-using PelbeVex.DemoSystem.Core.Ogre.Services;
-using PelbeVex.DemoSystem.Core.Ogre.Messages;
-using PelbeVex.DemoSystem.Core.Editors.Manager;
 
 namespace PelbeVex.DemoSystem.Core.Editors
 {    

@@ -1,8 +1,5 @@
 using System;
-using Core.RunTime;
-using PelbeVex.DemoSystem.Core.Idents;
 using PelbeVex.DemoSystem.Core.Repositories;
-using Core.RunTime.Managers;
 using Math3D;
 using OgreDotNet;
 using PelbeVex.DemoSystem.Core.Threading;

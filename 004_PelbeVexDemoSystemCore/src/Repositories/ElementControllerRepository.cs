@@ -59,7 +59,7 @@ namespace PelbeVex.DemoSystem.Core.Repositories
 
         public void AddElementController(ElementController newElementController, bool checkUnity)
         {
-            AddElementController(newElementController, false, false);
+            AddElementController(newElementController, checkUnity, false);
         }
 
         /// <summary>

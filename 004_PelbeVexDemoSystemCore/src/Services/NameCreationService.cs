@@ -9,7 +9,7 @@ namespace PelbeVex.DemoSystem.Core.Services
     public class NameCreationService : INameCreationService, IService
     {
         /// <summary>
-        /// GetName only reads this list. Nothing shown adds to it.
+        /// Every name GetName gives is recorded here, so it is not given again.
         /// </summary>
         private SortedList createdNames = new SortedList();
         private object owner;
@@ -33,7 +33,10 @@ namespace PelbeVex.DemoSystem.Core.Services
             {
                 exists = !createdNames.Contains(string.Format(format, index));
             }
-            return string.Format(format, index);
+            // The loop steps once past the free index before it stops.
+            string name = string.Format(format, index - 1);
+            createdNames.Add(name, name);
+            return name;
         }
         public object Owner
         {

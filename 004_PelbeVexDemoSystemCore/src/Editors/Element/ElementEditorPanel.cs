@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 
-using PelbeVex.DemoSystem.Core.Editors.Manager;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Managers;
 

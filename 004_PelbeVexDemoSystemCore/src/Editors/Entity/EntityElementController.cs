@@ -3,8 +3,9 @@ using System.Drawing.Design;
 
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Repositories;
-using PelbeVex.DemoSystem.Core.Commands;
 using PelbeVex.DemoSystem.Core.Elements;
+using PelbeVex.DemoSystem.Core.Elements.Resources;
+using PelbeVex.DemoSystem.Core.Elements.Scene;
 
 using System.Xml;
 
@@ -42,6 +43,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Entity
 
             protected override void SetDefaultValues(ElementController elmCtrl, ElementsRepository elmRepository)        
             {
+                // A new entity starts on the repository's dummy mesh.
+                ((EntityElement)elmCtrl.Element).MeshElement.Element = elmRepository.GetDummyElement(typeof(MeshElement));
             }
 
             /// <summary>

@@ -135,12 +135,12 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls{
 				
 				DateTime maximum = slider.Minimum;
 				maximum = maximum.AddHours (
-					Math.Round (duration/3600.0f,0, MidpointRounding.AwayFromZero)				
+					System.Math.Round (duration/3600.0f,0, MidpointRounding.AwayFromZero)				
 					);
 
 				float hour = (float)(maximum - slider.Minimum).TotalSeconds;
 				maximum = maximum.AddMinutes (
-					Math.Round((duration - hour)/60.0f, 0, MidpointRounding.AwayFromZero)				
+					System.Math.Round((duration - hour)/60.0f, 0, MidpointRounding.AwayFromZero)				
 					);
 
 				float minute = (float)(maximum - slider.Minimum).TotalSeconds - hour;

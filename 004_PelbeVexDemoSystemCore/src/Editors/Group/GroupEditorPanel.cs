@@ -29,7 +29,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
         /// <summary>
         /// Class to create a right instance of editor
         /// </summary>
-        public class PathAnimEditorPanelFactory : EditorPanelFactory
+        public class GroupEditorPanelFactory : EditorPanelFactory
         {
             /// <summary>
             /// Create a instance of GroupEditorPanel
@@ -346,7 +346,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
         {
             // An index of -1 means nothing is picked, and the click does nothing.
             if (this.lstMovableElements.SelectedIndex != -1)
-                manager.AddMovableElement((this.lstMovableElements.SelectedItem as Element).Id);
+                manager.AddMovableElement((this.lstMovableElements.SelectedItem as Elements.Element).Id);
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
         {
             if (this.lstGroupElements.SelectedIndex != -1)
             {
-                String id = (this.lstGroupElements.SelectedItem as Element).Id;
+                String id = (this.lstGroupElements.SelectedItem as Elements.Element).Id;
                 manager.RemoveMovableElement(id);
             }
         }
@@ -373,7 +373,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 
             if (this.lstGroupElements.SelectedIndex != -1)
             {
-                this.tdpv.SelectObject((this.lstGroupElements.SelectedItem as Element).Id);
+                this.tdpv.SelectObject((this.lstGroupElements.SelectedItem as Elements.Element).Id);
             }
         }
 
@@ -395,8 +395,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
         {
                 // Keeps the list area at the same share of the view as in the designer, rounded to
                 // whole pixels.
-                layoutList.Width = (int)Math.Round((double)(percentList.Width  * tdpv.Width),0);
-                layoutList.Height = (int)Math.Round((double)(percentList.Height * tdpv.Height),0);
+                layoutList.Width = (int)System.Math.Round((double)(percentList.Width  * tdpv.Width),0);
+                layoutList.Height = (int)System.Math.Round((double)(percentList.Height * tdpv.Height),0);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
             public void AddMovableElement(String idElement)
             {
                 // Membership is held by each element's parent link, not by a list in the group.
-                Element elem = GetMovableElement(idElement);
+                Elements.Element elem = GetMovableElement(idElement);
                 (elem as MovableElement).ParentGroupElement.Element = group;
                 // Observers refresh their lists after each change to membership.
                 Notify();
@@ -473,7 +473,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
             /// <returns>Element requested</returns>
             private MovableElement GetMovableElement(String idElement)
             {
-                Element elem = repository.GetElement(idElement);
+                Elements.Element elem = repository.GetElement(idElement);
                 if (!(elem is MovableElement))
                     throw new ArgumentException(String.Format("{0} not is a MovableElement", idElement));
                 return elem as MovableElement;
@@ -485,7 +485,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
             /// <param name="idElement">id element</param>
             public void RemoveMovableElement(String idElement)
             {
-                Element elem = repository.GetElement(idElement);
+                Elements.Element elem = repository.GetElement(idElement);
                 if (!(elem is MovableElement))
                     throw new ArgumentException(String.Format("{0} not is a MovableElement", idElement));
                 (elem as MovableElement).ParentGroupElement.Element = null;
@@ -496,13 +496,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
             /// Gets the MovableElements that not belongs to group element
             /// </summary>
             /// <returns>list of elements</returns>
-            public List<Element> GetMovableElements()
+            public List<Elements.Element> GetMovableElements()
             {
                 // Starts from every movable element and drops members, leaving those that can
                 // still be added.
                 List<MovableElement> group = GetGroupElements();
-                Element[] elements = repository.GetElements(typeof(MovableElement));
-                List<Element> notBelongsGroup = new List<Element>(elements);
+                Elements.Element[] elements = repository.GetElements(typeof(MovableElement));
+                List<Elements.Element> notBelongsGroup = new List<Elements.Element>(elements);
                 if (group != null)
                 {
                     foreach (MovableElement elem in group)

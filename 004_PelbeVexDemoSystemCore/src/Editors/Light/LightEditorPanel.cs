@@ -158,7 +158,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Light
 
         #region Nested Types
 
-        public class PathAnimEditorPanelFactory : EditorPanelFactory
+        public class LightEditorPanelFactory : EditorPanelFactory
         {
             #region Constructors and Destructors
             

@@ -6,7 +6,6 @@ namespace PelbeVex.DemoSystem.Core.Editors.Light
 
     using PelbeVex.DemoSystem.Core.Controllers;
     using PelbeVex.DemoSystem.Core.Elements;
-    using PelbeVex.DemoSystem.Core.Elements.Entity;
     using PelbeVex.DemoSystem.Core.Elements.Scene;
     using PelbeVex.DemoSystem.Core.Repositories;
 

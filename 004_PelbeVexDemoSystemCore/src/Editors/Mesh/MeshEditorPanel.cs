@@ -76,7 +76,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
 
             // Tick suffix keeps the entity name distinct between loads.
             String dummyName = "dummy_" +  DateTime.Now.Ticks.ToString();
-            Entity tEntity = tSceneManager.CreateEntity(dummyName, currMesh.GetName());
+            OgreDotNet.Entity tEntity = tSceneManager.CreateEntity(dummyName, currMesh.GetName());
 
             AnimationStateSet sSet = tEntity.GetAllAnimationStates();
 

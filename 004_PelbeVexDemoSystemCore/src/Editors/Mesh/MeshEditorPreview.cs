@@ -22,7 +22,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
         /// <summary>
         /// Entity mesh loaded
         /// </summary>
-        private Entity meshEntity;
+        private OgreDotNet.Entity meshEntity;
         /// <summary>
         /// Camera
         /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using PelbeVex.DemoSystem.Core.Parameters.Matchers;
 using PelbeVex.DemoSystem.Core.Editors.Overlay.Messages;
 using PelbeVex.DemoSystem.Core.Ogre;
 using PelbeVex.DemoSystem.Core.Elements.Scene;

@@ -14,7 +14,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
 	/// </summary>
 	internal class OverlayEditorPreview : PreviewContext
 	{
-        private Entity overlayEntity;
+        private OgreDotNet.Entity overlayEntity;
         private SceneNode prevNode;
 
 

@@ -50,6 +50,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
             /// </summary>
             protected override void SetDefaultValues(ElementController elmCtrl, ElementsRepository elmRepository)
             {
+                // A new overlay covers the whole screen.
+                Elements.Scene.OverlayElement elm = (Elements.Scene.OverlayElement)elmCtrl.Element;
+                elm.TopLeftCoord.Set(new Math3D.Vector2(-1f, 1f));
+                elm.BottomRightCoord.Set(new Math3D.Vector2(1f, -1f));
             }
 
             public override string GetElementTagName()

@@ -5,7 +5,7 @@ using System.Drawing;
 namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 {
     /// <summary>
-    /// Points are Camera instances. The mouse wheel sets the rotation of the selected camera.
+    /// Points are Camera instances. The mouse wheel turns the selected camera.
     /// </summary>
     public class PathAnimEditor : BezierEditor
     {
@@ -35,9 +35,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         {
             if (actFigure != null)
             {
-                // The value is assigned, not added to. A wheel delta of 120 gives 6 and -120 gives
-                // -6, by integer division.
-                actFigure.Rotation = e.Delta / 20;
+                // A wheel delta of 120 turns it by 6 and -120 by -6, by integer division.
+                actFigure.Rotation += e.Delta / 20;
                 Refresh();
                 if (RotationChanged != null)
                 {

@@ -21,14 +21,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         private const int moveSpeed = 1;
         private Vector3 cameraPosition = new Vector3(0, 0, -200);
         // debug camera
-        private Camera mDebugCamera;
+        private OgreDotNet.Camera mDebugCamera;
         // animated camera
-        private Camera mAnimCamera;
+        private OgreDotNet.Camera mAnimCamera;
         /// <summary>
         /// Avatar entity built from "camera.mesh" and attached under the animation node, so it
         /// follows the animated transform.
         /// </summary>
-        private Entity mCameraAvatarEntity;
+        private OgreDotNet.Entity mCameraAvatarEntity;
         private SceneNode mCameraAvatarNode;
 
         // animated element
@@ -264,15 +264,15 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             {
                 // One key per frame at that frame's time. Translation is always set, while
                 // rotation and scale are set only when present.
-                TransformKeyFrame keyFrame = ogreAnimationTrack.createNodeKeyFrame(frame.Time.Get());
+                TransformKeyFrame keyFrame = ogreAnimationTrack.createNodeKeyFrame((float) frame.Time.Get());
 
-                keyFrame.SetTranslate(frame.Traslation.Get());
+                keyFrame.SetTranslate((Math3D.Vector3) frame.Traslation.Get());
 
                 if (frame.Rotation.IsPresent)
-                    keyFrame.SetRotation(frame.Rotation.Get());
+                    keyFrame.SetRotation((Math3D.Quaternion) frame.Rotation.Get());
 
                 if (frame.Scale.IsPresent)
-                    keyFrame.SetScale(frame.Scale.Get());
+                    keyFrame.SetScale((Math3D.Vector3) frame.Scale.Get());
             }
 
             // creaet animation state (we will set the current time position to select the camera)
@@ -355,8 +355,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                     pathAnimElement.Keyframes[scmsg.CameraIndex].Rotation != null)
                 {
                     // An out-of-range index leaves the debug camera where it was.
-                    mDebugCamera.SetPosition(pathAnimElement.Keyframes[scmsg.CameraIndex].Traslation.Get());
-                    mDebugCamera.SetOrientation(pathAnimElement.Keyframes[scmsg.CameraIndex].Rotation.Get());
+                    mDebugCamera.SetPosition((Math3D.Vector3) pathAnimElement.Keyframes[scmsg.CameraIndex].Traslation.Get());
+                    mDebugCamera.SetOrientation((Math3D.Quaternion) pathAnimElement.Keyframes[scmsg.CameraIndex].Rotation.Get());
                 }
 
                 // desctivate avatar's camera, we are waiting for keyframe insertion sending PreviewCameraKeyFrame
@@ -389,8 +389,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                 {
                     // For other elements, the animation node takes the keyframe pose while the
                     // debug camera tracks the node and free-look keys apply.
-                    mAnimationNode.SetPosition(pathAnimElement.Keyframes[scmsg.CameraIndex].Traslation.Get());
-                    mAnimationNode.SetOrientation(pathAnimElement.Keyframes[scmsg.CameraIndex].Rotation.Get());
+                    mAnimationNode.SetPosition((Math3D.Vector3) pathAnimElement.Keyframes[scmsg.CameraIndex].Traslation.Get());
+                    mAnimationNode.SetOrientation((Math3D.Quaternion) pathAnimElement.Keyframes[scmsg.CameraIndex].Rotation.Get());
                 }
 
                 // hide the cameras box 
@@ -427,7 +427,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             {
                 // Built lazily from the current keyframes. It stays in place until Stop or a
                 // camera selection destroys it.
-                CreateAnimation(pathAnimElement.Keyframes, pathAnimElement.Duration.Get());
+                CreateAnimation(pathAnimElement.Keyframes, (float) pathAnimElement.Duration.Get());
             }
 
             // manual transition
@@ -514,7 +514,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
 
             // set time position for animation
-            if (ogreAnimationState.TimePosition + elapsedTime > pathAnimElement.Duration.Get())
+            if (ogreAnimationState.TimePosition + elapsedTime > (float) pathAnimElement.Duration.Get())
             {
                 ogreAnimationState.SetTimePosition(0); // restart
             }

@@ -446,7 +446,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         /// <summary>
         /// Builds one curve from the XY view and one from the XZ view. Each sample takes x and y
         /// from the XY curve and z from the second coordinate of the XZ curve. The parameter is i /
-        /// numPoints, so numPoints 4 samples t = 0, 0.25, 0.5 and 0.75.
+        /// (numPoints - 1), so numPoints 4 samples t = 0, 1/3, 2/3 and 1.
         /// </summary>
         public Point3D[] GetCurvePoints(int numPoints)
         {
@@ -470,7 +470,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             float Time = 0;
             for (int i = 0; i < numPoints; i++)
             {
-                Time = (float)i / (float)numPoints;
+                Time = i * step;
                 p1 = curveFrontView.GetPointOnCubicBezier(Time);
                 p2 = curveRightView.GetPointOnCubicBezier(Time);
                 points[i] = new Point3D(p1.X, p1.Y, p2.Y);
@@ -581,7 +581,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         /// Each view gets its own Camera with the same time and rotation 0. The int cast truncates
         /// coordinates toward zero, e.g. 12.7 becomes 12 and -3.9 becomes -3.
         /// </summary>
-        public void AddFigure(Vector3 position, float time, Quaternion rotations)
+        public void AddFigure(Vector3 position, float time, Math3D.Quaternion rotations)
         {
             Camera camera1;
 
@@ -593,7 +593,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.bezierEditor1.AddFigure(camera1);
 
             camera1 = new Camera();
-            camera1.Position = new System.Drawing.Point((int)position.x, (int)position.y);
+            camera1.Position = new System.Drawing.Point((int)position.x, (int)position.z);
             camera1.Time = time;
             camera1.Rotation = 0;
             this.bezierEditor2.AddFigure(camera1);
@@ -751,6 +751,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.txtPy.Name = "txtPy";
             this.txtPy.Size = new System.Drawing.Size(42, 20);
             this.txtPy.TabIndex = 8;
+            this.txtPy.Leave += new System.EventHandler(this.txtPx_Leave);
             // 
             // txtPz
             // 
@@ -759,6 +760,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.txtPz.Name = "txtPz";
             this.txtPz.Size = new System.Drawing.Size(42, 20);
             this.txtPz.TabIndex = 7;
+            this.txtPz.Leave += new System.EventHandler(this.txtPx_Leave);
             // 
             // txtPx
             // 

@@ -2,9 +2,7 @@ using System;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Elements.Resources;
 using PelbeVex.DemoSystem.Core.Elements.Scene;
-using PelbeVex.DemoSystem.Core.Idents;
 using PelbeVex.DemoSystem.Core.Repositories;
-using PelbeVex.DemoSystem.Core.UndoRedo.Actions;
 using System.Xml;
 
 namespace PelbeVex.DemoSystem.Core.Editors.Plane

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Math3D;
-using PelbeVex.DemoSystem.Core.Text;
 using PelbeVex.DemoSystem.Core.Elements;
-using PelbeVex.DemoSystem.Core.Elements.Timeline;
 using PelbeVex.DemoSystem.Core.Elements.Demo;
 using PelbeVex.DemoSystem.Core.Parameters;
 
@@ -42,13 +40,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.Viewport
             viewportController = (ViewportElementController)elementController;
             viewportElement = (ViewportElement)viewportController.Element;
 
-            // These defaults are set before the element is read, so any stored values below
-            // replace them.
-            lstPixelFormat.Text = "PF_R8G8B8A8";
-            lstTextureType.Text = "2d";
+            // Stored values are read before any control is set: setting the lists and the radio
+            // buttons below raises handlers that write the controls' values to the element.
+            lstPixelFormat.Text = viewportElement.PixelFormat.IsPresent ? (String)viewportElement.PixelFormat.Get() : "PF_R8G8B8A8";
+            lstTextureType.Text = viewportElement.TextureType.IsPresent ? (String)viewportElement.TextureType.Get() : "2d";
 
-            tbWidth.Text = "800";
-            tbHeight.Text = "600";
+            tbWidth.Text = viewportElement.ViewportWidth.IsPresent ? ((int)viewportElement.ViewportWidth.Get()).ToString() : "800";
+            tbHeight.Text = viewportElement.ViewportHeight.IsPresent ? ((int)viewportElement.ViewportHeight.Get()).ToString() : "600";
 
             String[] cameraElements = elementControllerRepository.GetElementList(typeof(PelbeVex.DemoSystem.Core.Elements.Scene.CameraElement));
             foreach (String cameraElement in cameraElements)

@@ -137,7 +137,7 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
             }
             if(value <1)
             {
-                int wholePart = (int)Math.Abs(value);
+                int wholePart = (int)System.Math.Abs(value);
                 int decimalPart = (int)( (value - wholePart)*1000);
                 returnValue = string.Format("{0}:{1} ms.",wholePart,decimalPart);
                 return returnValue;

@@ -121,7 +121,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             {
                 // Undo the gizmo rotation so the body can be tested as an axis-aligned box. The
                 // rotation is rounded to whole degrees first.
-                Point pRotado = RotatePoint(p, (int)Math.Round(360f - ProjectionRotation, 0));
+                Point pRotado = RotatePoint(p, (int)System.Math.Round(360f - ProjectionRotation, 0));
                 // With integer halves (12 and 5) the box spans 25 by 11 pixels. When the gizmo is
                 // selected, a hit on a cone handle also counts, and IsVertex gets the unrotated
                 // point.
@@ -222,9 +222,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             {
                 LightElement lightElm = (LightElement)elm;
                 
-                this.Id = elm.Id;
-                // The type crosses over by name, so the enum member names must match the light
-                // type's ToString text.
+                base.SetPropertiesFrom(elm);
+                // The type crosses over by name, matched without case: lights store "point",
+                // "directional" or "spot".
                 LightType = this.GetLightType(lightElm.Type.Get().ToString());
                 this.Location = (Vector3)lightElm.Position.Get();
                 Vector3 direction = (Vector3)lightElm.Direction.Get();
@@ -256,14 +256,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
         #endregion SetPropertiesTo(elm)
 
         /// <summary>
-        /// Looks up the public static enum field with that exact, case-sensitive name. An unknown
-        /// name gives a null FieldInfo, and the next line then throws NullReferenceException.
+        /// Looks up the public static enum field with that name, ignoring case. An unknown name
+        /// gives a null FieldInfo, and the next line then throws NullReferenceException.
         /// </summary>
         private LightType GetLightType(String lightType)
         {
             Type t = typeof(LightType);
 
-            FieldInfo prop = t.GetField(lightType);
+            FieldInfo prop = t.GetField(lightType, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
             return (LightType)prop.GetValue(null);
         }
         
@@ -354,13 +354,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
             if (Selected)
             {
-                Double factor = Math.PI / 180;
+                Double factor = System.Math.PI / 180;
 
                 // The handle's offset from the axis is tan(angle) times the distance along it.
                 // Inner 30 degrees at 20 px gives 0.577 * 20, about 11 px. Outer 50 degrees at 60
                 // px gives 1.192 * 60, about 71 px.
-                Double tangenteAngulo = Math.Tan(innerAngle * factor);
-                Double tangenteAngulo2 = Math.Tan(outerAngle * factor);
+                Double tangenteAngulo = System.Math.Tan(innerAngle * factor);
+                Double tangenteAngulo2 = System.Math.Tan(outerAngle * factor);
                 
                 int x = 20;
                 p2 = new Point(x, (int)(tangenteAngulo * x));
@@ -403,20 +403,20 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
         /// </summary>
         protected override void MovingVertex(int iVertex, Point p)
         {
-            p = RotatePoint(p, (int)Math.Round(360f - ProjectionRotation, 0));
+            p = RotatePoint(p, (int)System.Math.Round(360f - ProjectionRotation, 0));
 
             //Obtengo la longitud del triangulo que muestra el angulo
             p.X = p.X - (Left + flashlightWidth);
             // The distance is measured from the body tip (Left + flashlightWidth). Abs makes the
             // upper and lower handles give the same angle.
-            p.Y = Math.Abs(p.Y - Top);
+            p.Y = System.Math.Abs(p.Y - Top);
 
            
             // Example: 20 px along the axis and 11 px off it gives atan(0.55), about 28.8 degrees,
             // not exactly 30, because the handle was placed with integer rounding. A zero distance
             // gives 90 degrees, and dragging behind the tip gives a negative angle.
             Double tangenteAngulo = (Double)p.Y / (Double)p.X;
-            Double angulo = (Math.Atan(tangenteAngulo) * 180) / Math.PI;
+            Double angulo = (System.Math.Atan(tangenteAngulo) * 180) / System.Math.PI;
             
             if(iVertex < 2)
                 InnerAngle = (float)angulo;

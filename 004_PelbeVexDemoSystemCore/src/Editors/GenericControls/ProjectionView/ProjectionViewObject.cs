@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using Math3D;
 using System.ComponentModel.Design;
-using PelbeVex.DemoSystem.Core.Engine;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Parameters;
 
@@ -356,7 +355,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
         protected bool IsVertex(Point vertex, Point p) {
             p.X -= vertex.X;
             p.Y -= vertex.Y;
-            return Math.Abs(p.X) <= this.vertexRadio && Math.Abs(p.Y) <= this.vertexRadio;
+            return System.Math.Abs(p.X) <= this.vertexRadio && System.Math.Abs(p.Y) <= this.vertexRadio;
         }
 
         protected int IsVertex(Point p) {
@@ -364,7 +363,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             // Undoes the marker's on-screen rotation before testing, so movableVertexes are
             // compared in the unrotated frame. With a rotation of 30, the point is turned by 330
             // degrees. The angle is rounded to whole degrees.
-            p = this.RotatePoint(p, (int)Math.Round(360 - this.ProjectionRotation, 0));
+            p = this.RotatePoint(p, (int)System.Math.Round(360 - this.ProjectionRotation, 0));
             for (int i = 0; i < this.movableVertexes.Count; i++) {
                 if (this.IsVertex(this.movableVertexes[i], p)) {
                     iVertex = i;
@@ -388,7 +387,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(new PointF[] { new PointF(0f, 0f), p, new PointF(0f, 0f) });
             path.Transform(m);
-            return new Point((int)Math.Round(path.PathPoints[1].X, 0), (int)Math.Round(path.PathPoints[1].Y, 0));
+            return new Point((int)System.Math.Round(path.PathPoints[1].X, 0), (int)System.Math.Round(path.PathPoints[1].Y, 0));
         }
 
         protected virtual void MovingVertex(int iVertex, Point p) {
@@ -406,23 +405,23 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             double num2 = (quat1.x * quat1.y) + (quat1.z * quat1.w);
 
             if (num2 > (0.499 * test)) {
-                yangle = 2f * Math.Atan2(quat1.x, quat1.w);
+                yangle = 2f * System.Math.Atan2(quat1.x, quat1.w);
                 zangle = 3.1415926535897931 / 2f;
                 xangle = 0.0;
             }
             else if (num2 < -0.499 * test) {
-                yangle = -2 * Math.Atan2(quat1.x, quat1.w);
+                yangle = -2 * System.Math.Atan2(quat1.x, quat1.w);
                 zangle = -3.1415926535897931 / 2;
                 xangle = 0.0;
             }
             else {
 
-                yangle = Math.Atan2((2 * quat1.y * quat1.w) - (2 * quat1.x * quat1.z), sqx - sqy - sqz + sqw);
-                zangle = Math.Asin(2 * num2 / test);
-                xangle = Math.Atan2(2 * quat1.x * quat1.w - 2 * quat1.y * quat1.z, -sqx + sqy - sqz + sqw);
+                yangle = System.Math.Atan2((2 * quat1.y * quat1.w) - (2 * quat1.x * quat1.z), sqx - sqy - sqz + sqw);
+                zangle = System.Math.Asin(2 * num2 / test);
+                xangle = System.Math.Atan2(2 * quat1.x * quat1.w - 2 * quat1.y * quat1.z, -sqx + sqy - sqz + sqw);
             }
             // Converts radians to degrees. For example, π/2 becomes 90.
-            double rad_grad = 360.0 / (2 * Math.PI);
+            double rad_grad = 360.0 / (2 * System.Math.PI);
             xangle *= rad_grad;
             zangle *= rad_grad;
             yangle *= rad_grad;

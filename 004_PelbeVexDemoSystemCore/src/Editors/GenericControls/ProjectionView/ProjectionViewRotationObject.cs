@@ -6,7 +6,6 @@ using Math3D;
 using System.ComponentModel.Design;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Parameters;
-using PelbeVex.DemoSystem.Core.Engine;
 
 namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
     public class ProjectionViewRotationObject : ProjectionViewObject {
@@ -70,7 +69,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             base.OnPaint(sender, g);
             Color c = this.Selected ? this.SelectedForeColor : this.ForeColor;
             Pen p = new Pen(c);
-            int radio = (int)Math.Round(this.Radio, 0);
+            int radio = (int)System.Math.Round(this.Radio, 0);
 
             // A triangle pointing along +X, starting three radii from the centre and three radii
             // long. With radius 3, this gives (x+9,y-3), (x+9,y+3) and (x+18,y).
@@ -143,22 +142,22 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             double num2 = (quat1.x * quat1.y) + (quat1.z * quat1.w);
 
             if (num2 > (0.499 * test)) {
-                yangle = 2f * Math.Atan2(quat1.x, quat1.w);
+                yangle = 2f * System.Math.Atan2(quat1.x, quat1.w);
                 zangle = 3.1415926535897931 / 2f;
                 xangle = 0.0;
             }
             else if (num2 < -0.499 * test) {
-                yangle = -2 * Math.Atan2(quat1.x, quat1.w);
+                yangle = -2 * System.Math.Atan2(quat1.x, quat1.w);
                 zangle = -3.1415926535897931 / 2;
                 xangle = 0.0;
             }
             else {
 
-                yangle = Math.Atan2((2 * quat1.y * quat1.w) - (2 * quat1.x * quat1.z), sqx - sqy - sqz + sqw);
-                zangle = Math.Asin(2 * num2 / test);
-                xangle = Math.Atan2(2 * quat1.x * quat1.w - 2 * quat1.y * quat1.z, -sqx + sqy - sqz + sqw);
+                yangle = System.Math.Atan2((2 * quat1.y * quat1.w) - (2 * quat1.x * quat1.z), sqx - sqy - sqz + sqw);
+                zangle = System.Math.Asin(2 * num2 / test);
+                xangle = System.Math.Atan2(2 * quat1.x * quat1.w - 2 * quat1.y * quat1.z, -sqx + sqy - sqz + sqw);
             }
-            double rad_grad = 360.0 / (2 * Math.PI);
+            double rad_grad = 360.0 / (2 * System.Math.PI);
             xangle *= rad_grad;
             zangle *= rad_grad;
             yangle *= rad_grad;

@@ -130,9 +130,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                     return null;
             }
 
-            public Element GetElement(string id)
+            public Elements.Element GetElement(string id)
             {
-                return elements[id] as Element;
+                return elements[id] as Elements.Element;
             }
 
             /// <summary>
@@ -1063,14 +1063,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 				if(p0.Y < 0)
 				{
 					punto.Y = 0;
-					punto.X = (int)Math.Round(-b / m,0,MidpointRounding.ToEven);
+					punto.X = (int)System.Math.Round(-b / m,0,MidpointRounding.ToEven);
 				}
 				else if(p0.Y > this.Height)
 				{
 					// The -8 and -9 offsets keep the 6-pixel dot inside the bottom and right
 					// edges.
 					punto.Y = this.Height - 8;
-					punto.X = (int)Math.Round((punto.Y - b) / m ,0,MidpointRounding.ToEven);
+					punto.X = (int)System.Math.Round((punto.Y - b) / m ,0,MidpointRounding.ToEven);
 				}
 
 				if(float.IsInfinity(b))
@@ -1080,12 +1080,12 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 				if(punto.X < 0)
 				{
 					punto.X = 0;
-					punto.Y = (int)Math.Round(m * punto.X + b,0,MidpointRounding.ToEven);
+					punto.Y = (int)System.Math.Round(m * punto.X + b,0,MidpointRounding.ToEven);
 				}
 				else if(punto.X > this.Width)
 				{
 					punto.X = this.Width - 9;
-					punto.Y = (int)Math.Round(m * punto.X + b,0,MidpointRounding.ToEven);
+					punto.Y = (int)System.Math.Round(m * punto.X + b,0,MidpointRounding.ToEven);
 				}
 
 				Pen pen = new Pen(centerIndicatorColor);
@@ -1120,7 +1120,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 			}
 			else
 			{
-				strZoom = string.Format("1:{0}",Math.Abs(1/zoom));
+				strZoom = string.Format("1:{0}",System.Math.Abs(1/zoom));
 			}
 
 			g.DrawString(strZoom, this.Font, Brushes.Black,2,this.Height - 15);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using TestProjectionView.ProjectionView;
-using TestProjectionView.ProjectionView.ProjectionViewObjects;
 using PelbeVex.DemoSystem.Core.Elements;
 
 namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
