@@ -56,8 +56,8 @@ namespace PelbeVex.DemoSystem.Core.Animators
                 // once; time outside a never-entered window does nothing.
                 if (onceExecuted)
                 {
-                    onceExecuted = false;
                     AnimateLastFrame(Time, ogreRoot, ogreSceneMgr);
+                    onceExecuted = false;
                 }
             }
 
@@ -66,8 +66,8 @@ namespace PelbeVex.DemoSystem.Core.Animators
         public abstract void AnimateFirstFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr);
         public void AnimateLastFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr){
             // lastFrameAnimated is never reset, so the last-frame hook runs only once per instance
-            // even if the window is entered again.
-            if(!lastFrameAnimated){
+            // even if the window is entered again; an interval that never started is skipped.
+            if(!lastFrameAnimated && onceExecuted){
                 this.animateLastFrame(Time, ogreRoot, ogreSceneMgr);
                 lastFrameAnimated=true;
             }

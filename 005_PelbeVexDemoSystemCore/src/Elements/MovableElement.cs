@@ -1,6 +1,7 @@
 using PelbeVex.DemoSystem.Serialization;
 using System.Xml;
 using System.Drawing.Design;
+using PelbeVex.DemoSystem.Core.Parameters;
 using PelbeVex.DemoSystem.Core.Parameters.Types;
 using Math3D;
 using OgreDotNet;

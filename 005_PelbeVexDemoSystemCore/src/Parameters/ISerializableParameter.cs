@@ -1,10 +1,5 @@
 namespace PelbeVex.DemoSystem.Core.Parameters
 {
-    /// <summary>
-    /// Receives the value the parameter has just taken.
-    /// </summary>
-    public delegate void AnimatableParameterEvent(object newValue);
-
     public interface ISerializableParameter
     {
         string Serialize();

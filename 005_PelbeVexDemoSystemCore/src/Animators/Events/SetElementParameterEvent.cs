@@ -74,7 +74,7 @@ namespace PelbeVex.DemoSystem.Core.Animators.Events
 			{
 				//Get the object instance to modify and give it the new value
 				AnimatableParameter target = (AnimatableParameter) propInfoToChange.GetValue(this.Element.Element, null);
-				target.Value = newParameterValueObject;
+				target.Set(newParameterValueObject);
 			}
 			catch (Exception e)
 			{
@@ -135,7 +135,7 @@ namespace PelbeVex.DemoSystem.Core.Animators.Events
 
 				// The raw inner XML is stored as a string and is only interpreted when the event
 				// fires.
-				evnt.ParameterValue.Value = innerXml;
+				evnt.ParameterValue.Set(innerXml);
 				return evnt;
 			}
 

@@ -20,7 +20,7 @@ namespace PelbeVex.DemoSystem.Core.Elements.Demo
 
         protected override void linkElementParameters(Repositories.ElementsRepository elementsRepository)
         {
-            
+            parentElement.LinkToElement(elementsRepository);
         }
 
         protected override void InitializeElement(Root OgreRoot, SceneManager OgreSceneMgr)
