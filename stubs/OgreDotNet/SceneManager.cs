@@ -47,10 +47,16 @@ namespace OgreDotNet
 
         private static void CheckNew<T>(Dictionary<string, T> map, string name, string what)
         {
+            CheckNew(map, name, what, "");
+        }
+
+        // Objects of every type share one map, under keys prefixed by their type.
+        private static void CheckNew<T>(Dictionary<string, T> map, string name, string what, string prefix)
+        {
             if (name == null)
                 throw new OgreException("A " + what + " needs a name.");
-            if (map.ContainsKey(name))
-                throw new OgreException("A " + what + " with the name " + name + " already exists.");
+            if (map.ContainsKey(prefix + name))
+                throw new OgreException("An object of type " + what + " with the name " + name + " already exists.");
         }
 
         private static T Find<T>(Dictionary<string, T> map, string name, string what)
@@ -125,7 +131,7 @@ namespace OgreDotNet
 
         public Entity CreateEntity(string name, string meshName)
         {
-            CheckNew(objects, "Entity/" + name, "entity");
+            CheckNew(objects, name, "entity", "Entity/");
             return AddObject(new Entity(name, MeshManager.GetSingleton().GetOrCreate(meshName), this));
         }
 
@@ -142,7 +148,7 @@ namespace OgreDotNet
 
         public Light CreateLight(string name)
         {
-            CheckNew(objects, "Light/" + name, "light");
+            CheckNew(objects, name, "light", "Light/");
             return AddObject(new Light(name, this));
         }
 
@@ -152,7 +158,7 @@ namespace OgreDotNet
 
         public ParticleSystem CreateParticleSystem(string name, string templateName)
         {
-            CheckNew(objects, "ParticleSystem/" + name, "particle system");
+            CheckNew(objects, name, "particle system", "ParticleSystem/");
             return AddObject(new ParticleSystem(name, templateName, this));
         }
 
@@ -195,16 +201,8 @@ namespace OgreDotNet
             animationStates.Remove(name);
         }
 
-        // Every camera and attached object, for rendering.
-        internal IEnumerable<MovableObject> AllObjects()
-        {
-            foreach (Camera c in cameras.Values)
-                yield return c;
-            foreach (MovableObject o in objects.Values)
-                yield return o;
-        }
-
-        // Rectangles are made outside the scene manager: reach them through the nodes.
+        // The visible objects of the scene graph under n (rectangles are not made by the scene
+        // manager, so they are reached through the nodes).
         internal void CollectVisible(Node n, List<MovableObject> into)
         {
             SceneNode sn = (SceneNode)n;
