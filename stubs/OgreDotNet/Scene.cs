@@ -259,10 +259,11 @@ namespace OgreDotNet
             throw new OgreException("Child node named " + name + " does not exist.");
         }
 
+        // A child that has a parent already moves here from it.
         public void AddChild(Node child)
         {
             if (child.d.parent != null)
-                throw new OgreException("Node '" + child.d.name + "' already was a child of '" + child.d.parent.d.name + "'.");
+                child.d.parent.RemoveChild(child);
             d.children.Add(child.d.self);
             child.d.parent = d.self;
         }

@@ -67,6 +67,14 @@ namespace OgreDotNet
             return v;
         }
 
+        private MovableObject FindObject(string type, string name, string what)
+        {
+            MovableObject o;
+            if (name == null || !objects.TryGetValue(type + "/" + name, out o))
+                throw new OgreException("Cannot find " + what + " with name " + name + ".");
+            return o;
+        }
+
         public SceneNode CreateSceneNode(string name)
         {
             CheckNew(nodes, name, "scene node");
@@ -123,10 +131,9 @@ namespace OgreDotNet
 
         private void DestroyObject(MovableObject o)
         {
-            string key = o.m.type + "/" + o.m.name;
-            Find(objects, key, o.m.type);
+            FindObject(o.m.type, o.m.name, o.m.type);
             Detach(o);
-            objects.Remove(key);
+            objects.Remove(o.m.type + "/" + o.m.name);
         }
 
         public Entity CreateEntity(string name, string meshName)
@@ -135,7 +142,7 @@ namespace OgreDotNet
             return AddObject(new Entity(name, MeshManager.GetSingleton().GetOrCreate(meshName), this));
         }
 
-        public Entity GetEntity(string name) { return (Entity)Find(objects, "Entity/" + name, "entity"); }
+        public Entity GetEntity(string name) { return (Entity)FindObject("Entity", name, "entity"); }
         public bool HasEntity(string name) { return objects.ContainsKey("Entity/" + name); }
 
         public void DestroyEntity(Entity entity)
@@ -152,7 +159,7 @@ namespace OgreDotNet
             return AddObject(new Light(name, this));
         }
 
-        public Light GetLight(string name) { return (Light)Find(objects, "Light/" + name, "light"); }
+        public Light GetLight(string name) { return (Light)FindObject("Light", name, "light"); }
 
         public void DestroyLight(Light light) { DestroyObject(light); }
 
@@ -162,7 +169,7 @@ namespace OgreDotNet
             return AddObject(new ParticleSystem(name, templateName, this));
         }
 
-        public ParticleSystem GetParticleSystem(string name) { return (ParticleSystem)Find(objects, "ParticleSystem/" + name, "particle system"); }
+        public ParticleSystem GetParticleSystem(string name) { return (ParticleSystem)FindObject("ParticleSystem", name, "particle system"); }
 
         public void DestroyParticleSystem(ParticleSystem ps) { DestroyObject(ps); }
 
