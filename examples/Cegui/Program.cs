@@ -48,6 +48,8 @@ namespace PelbeVex.Examples.Cegui
             frame.SubscribeEvents();
             frame.RollupToggled += delegate(WindowEventArgs e) { return Report("RollupToggled, rolled up " + frame.isRolledup(), e); };
             frame.toggleRollup();
+            frame.setCaptionColour(new colour(0xFF2040C0));
+            Console.WriteLine("frame caption colour: {0:X8}", frame.getCaptionColour().getARGB());
             frame.offsetPixelPosition(new CEGUIVector2(300, 0));
             Console.WriteLine("frame hit at (50, 50): {0}, at (350, 50): {1}", frame.isHit(new CEGUIVector2(50, 50)), frame.isHit(new CEGUIVector2(350, 50)));
 
@@ -58,7 +60,9 @@ namespace PelbeVex.Examples.Cegui
             imageset.setNativeResolution(new Size(800, 600));
             imageset.setAutoScalingEnabled(true);
             manager.notifyScreenResolution(new Size(1600, 1200));
-            Console.WriteLine("imageset {0}: {1} images, Stop is {2}x{3} at 1600x1200", imageset.getName(), imageset.getImageCount(), imageset.getImageWidth("Stop"), imageset.getImageHeight("Stop"));
+            Size stop = imageset.getImageSize("Stop");
+            CEGUIVector2 offset = imageset.getImageOffset("Stop");
+            Console.WriteLine("imageset {0}: {1} images, at 1600x1200 Stop is {2}x{3} with offset ({4}, {5})", imageset.getName(), imageset.getImageCount(), stop.d_width, stop.d_height, offset.d_x, offset.d_y);
             try
             {
                 imageset.getImage("Pause");

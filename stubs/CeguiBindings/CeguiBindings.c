@@ -604,7 +604,7 @@ static float number(const char *tag, const char *end, const char *key) {
   return attribute(tag, end, key, v, sizeof v) ? (float)atof(v) : 0;
 }
 
-/* Reads an imageset file as written by writeXMLToStream; its image file is relative to it. */
+/* Reads an imageset file as written by writeXMLToStream; a relative image file is taken from its folder. */
 static Imageset *load_imageset(ImagesetManager *m, const char *filename) {
   FILE *f = fopen(filename, "rb");
   if (!f) { raise("ImagesetManager::createImageset - could not open imageset file '%s'.", filename); return NULL; }
@@ -622,7 +622,7 @@ static Imageset *load_imageset(ImagesetManager *m, const char *filename) {
   } else if ((s = add_imageset(m, name, NULL))) {
     if (attribute(tag, end, "Imagefile", file, sizeof file) && file[0] && systemRenderer) {
       const char *slash = strrchr(filename, '/');
-      snprintf(path, sizeof path, "%.*s%s", slash ? (int)(slash - filename + 1) : 0, filename, file);
+      snprintf(path, sizeof path, "%.*s%s", slash && file[0] != '/' ? (int)(slash - filename + 1) : 0, filename, file);
       s->texture = load_texture(systemRenderer, path);
     }
     s->native.w = number(tag, end, "NativeHorzRes");
@@ -905,4 +905,3 @@ Rect *CeguiHost_getQueuedQuadArea(Renderer *r, int index) { return index >= 0 &&
 float CeguiHost_getQueuedQuadZ(Renderer *r, int index) { return index >= 0 && index < r->count ? r->quads[index].z : 0; }
 Stream *CeguiHost_createStream(void) { return calloc(1, sizeof(Stream)); }
 char *CeguiHost_getStreamText(Stream *st) { return dup(st->buf ? st->buf : ""); }
-void CeguiHost_deleteStream(Stream *st) { if (st) { free(st->buf); free(st); } }
