@@ -1,0 +1,161 @@
+using System.IO;
+using System.Threading;
+using Math3D;
+using PelbeVex.BgPartyInvitation.BomberMan;
+using PelbeVex.DemoSystem.Core.Animators;
+using PelbeVex.DemoSystem.Core.Audio;
+using PelbeVex.DemoSystem.Core.Elements;
+using PelbeVex.DemoSystem.Core.Elements.Demo;
+using PelbeVex.DemoSystem.Core.Managers;
+using PelbeVex.DemoSystem.Core.Parameters;
+using PelbeVex.DemoSystem.Core.Parameters.Types;
+using PelbeVex.DemoSystem.Core.Repositories;
+using PelbeVex.DemoSystem.Core.Sequences;
+using Xunit;
+
+namespace PelbeVex.Tests.Core
+{
+    public class CoreTests
+    {
+        const string Scene =
+            "<timeprovider id='clock'/><timeprovider id='child'><parent>clock</parent></timeprovider>" +
+            "<mesh id='m'><filename>box.mesh</filename></mesh>" +
+            "<camera id='cam'><position x='0' y='0' z='100'/></camera>" +
+            "<viewport id='screen'><camera>cam</camera><type>screen</type></viewport>" +
+            "<entity id='box'><mesh>m</mesh></entity>";
+
+        const string Crowd = "<bomberman id='bm'><width>100</width><length>50</length><materials>a,b</materials>" +
+            "<startpos x='0' y='0' z='0'/><randomseed>3</randomseed></bomberman>";
+
+        static string Serialize(ElementsRepository repository)
+        {
+            string result = "";
+            foreach (Element element in repository.GetElements(typeof(Element)))
+                result += ElementFactoriesManager.Instance().GetFactory(element.ElementFamily).Serialize(element);
+            return result;
+        }
+
+        [Fact]
+        public void ElementsLoadFromXmlAndSaveBack()
+        {
+            string path = "<pathanim id='path'><duration>4</duration><interpolatemode>spline</interpolatemode>" +
+                "<movableelement>box</movableelement><keyframes><keyframe><time>0</time><traslation x='0' y='0' z='0'/></keyframe>" +
+                "<keyframe><time>4</time><traslation x='8' y='0' z='0'/></keyframe></keyframes></pathanim>";
+            ElementsRepository first = Stage.Load(Scene + path + Crowd);
+            first.LinkElements();
+            string saved = Serialize(first);
+
+            ElementsRepository second = Stage.Load(saved);
+            second.LinkElements();
+            Assert.Equal(saved, Serialize(second));
+            PathAnimElement anim = (PathAnimElement)second.GetElement("path");
+            Assert.Equal(4f, (float)anim.Duration.Get());
+            Assert.Equal(2, anim.Keyframes.Count);
+            Assert.Equal(8f, ((Vector3)anim.Keyframes[1].Traslation.Get()).x);
+            Assert.Equal(100f, (float)((BMElement)second.GetElement("bm")).Width.Get());
+
+            Assert.Throws<Parameter.RequiredParameterNotFoundException>(() => Stage.Load("<mesh id='m'></mesh>"));
+        }
+
+        [Fact]
+        public void LinkingAnUnknownIdFails()
+        {
+            ElementsRepository repository = Stage.Load("<timeprovider id='clock'/><entity id='e'><mesh>nomesh</mesh></entity>");
+            Assert.Throws<ElementParameter.ElementDoesntExistException>(() => repository.LinkElements());
+            Assert.Throws<ElementsRepository.ElementDoesntExistException>(
+                () => new Sequence(Stage.Xml(Stage.Sequence("s", "noclock", "")), repository));
+        }
+
+        [Fact]
+        public void ScanningRegistersEachTagOnce()
+        {
+            Stage.Scan();
+            Assert.Contains("bomberman", ElementFactoriesManager.Instance().GetList());
+            Assert.Throws<ElementFactoriesManager.DuplicatedFactoryFound>(
+                () => ElementFactoriesManager.Instance().ScanAssembly(typeof(BMElement).Assembly.Location));
+            Assert.Throws<AnimatorFactoriesManager.DuplicatedFactoryFound>(
+                () => AnimatorFactoriesManager.Instance().ScanAssembly(typeof(Element).Assembly.Location));
+        }
+
+        [Fact]
+        public void SequenceMovesShowsAndRotatesElements()
+        {
+            Stage stage = new Stage(Scene, Stage.Sequence("main", "clock",
+                "<showobject begintime='1' endtime='3'><element>box</element><viewport>screen</viewport></showobject>" +
+                "<simpletranslate begintime='0' endtime='2'><element>box</element><start x='0' y='0' z='0'/><end x='10' y='0' z='0'/></simpletranslate>" +
+                "<simplerotate begintime='0' endtime='2'><element>box</element><axis>y</axis><degrees>45</degrees></simplerotate>"));
+            string[] frames = stage.Run("main", 4);
+
+            Assert.Equal(16, frames.Length);
+            Assert.DoesNotContain("Entity box", frames[2]);
+            Assert.EndsWith("| camera cam (0, 0, 100) | Entity box (5, 0, 0)", frames[3]);
+            Assert.EndsWith("| Entity box (10, 0, 0)", frames[11]);
+            Assert.DoesNotContain("Entity box", frames[12]);
+            Quaternion q = stage.Node("box").GetOrientation();
+            Assert.Equal(0.7071f, q.w, 3);
+            Assert.Equal(0.7071f, q.y, 3);
+        }
+
+        [Fact]
+        public void SetElementParameterFiresOnceAtItsTime()
+        {
+            string xml = "<setelementparameter time='1'><element>box</element><value><position x='0' y='7' z='0'/></value></setelementparameter>";
+            Stage stage = new Stage(Scene, Stage.Sequence("main", "clock", xml));
+            MovableElement box = (MovableElement)stage.Elements.GetElement("box");
+
+            stage.Run("main", 0.75f);
+            Assert.Equal(0f, stage.Node("box").GetPosition().y);
+            stage.Run("main", 1);
+            Assert.Equal(7f, ((Vector3)box.Position.Get()).y);
+            Assert.Equal(7f, stage.Node("box").GetPosition().y);
+            box.Position.Set(new Vector3(0, 3, 0));
+            stage.Run("main", 2);
+            Assert.Equal(3f, stage.Node("box").GetPosition().y);
+
+            IAnimatorFactory factory = AnimatorFactoriesManager.Instance().GetFactory("setelementparameter");
+            Animator animator = factory.CreateAnimator(Stage.Xml(xml));
+            animator.LinkElements(stage.Elements);
+            string saved = factory.Serialize(animator);
+            Animator reloaded = factory.CreateAnimator(Stage.Xml(saved));
+            reloaded.LinkElements(stage.Elements);
+            Assert.Equal(saved, factory.Serialize(reloaded));
+        }
+
+        [Fact]
+        public void NestedSequenceRunsOnChildTimeProvider()
+        {
+            Stage stage = new Stage(Scene,
+                Stage.Sequence("main", "clock", "<executesequence begintime='1' endtime='2'><sequence>inner</sequence></executesequence>") +
+                Stage.Sequence("inner", "child",
+                    "<simpletranslate begintime='0' endtime='1'><element>box</element><start x='0' y='0' z='0'/><end x='4' y='0' z='0'/></simpletranslate>" +
+                    "<executeanimation begintime='5' endtime='6'><entity>box</entity><animation>walk</animation></executeanimation>"));
+            stage.Run("main", 3);
+            Assert.Equal(4f, stage.Node("box").GetPosition().x);
+        }
+
+        [Fact]
+        public void PluginAnimatorsMoveTheirElements()
+        {
+            Stage stage = new Stage(Scene + Crowd + "<objectarray id='oa'><mesh>m</mesh></objectarray>", Stage.Sequence("main", "clock",
+                "<bg_animate_oa begintime='0' endtime='1'><objectarray>oa</objectarray></bg_animate_oa>" +
+                "<bg_animate_bombermans begintime='0' endtime='1'><bmelement>bm</bmelement></bg_animate_bombermans>"));
+            Vector3 walker = stage.SceneMgr.GetSceneNode("bm_node_0").GetPosition();
+            stage.Run("main", 1);
+            Assert.NotEqual(Quaternion.Identity, stage.SceneMgr.GetSceneNode("oa_node_x4_y4").GetOrientation());
+            Assert.NotEqual(walker, stage.SceneMgr.GetSceneNode("bm_node_0").GetPosition());
+        }
+
+        [Fact]
+        public void SoundtrackClockAdvancesAndSeeks()
+        {
+            string soundtrack = Path.GetTempFileName();
+            OggPlayer.PlayFile(0, soundtrack);
+            Thread.Sleep(200);
+            Assert.InRange(OggPlayer.GetElapsedTime(), 0.15f, 5f);
+            OggPlayer.SetTime(30);
+            Assert.InRange(OggPlayer.GetElapsedTime(), 30f, 31f);
+            OggPlayer.Stop();
+            File.Delete(soundtrack);
+        }
+    }
+}
