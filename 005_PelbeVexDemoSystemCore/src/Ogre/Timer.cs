@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using System.Runtime.InteropServices;
+using System.Diagnostics;
 using System.Threading;
 
 namespace PelbeVex.DemoSystem.Core.Ogre
@@ -14,11 +14,18 @@ namespace PelbeVex.DemoSystem.Core.Ogre
         private long stopTime;
         private long freq;
 
-        [DllImport("Kernel32.dll")]
-        private static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
+        // Stopwatch reads the same counter on Windows and has one where Kernel32 is absent (Mono).
+        private static bool QueryPerformanceCounter(out long lpPerformanceCount)
+        {
+            lpPerformanceCount = Stopwatch.GetTimestamp();
+            return true;
+        }
 
-        [DllImport("Kernel32.dll")]
-        private static extern bool QueryPerformanceFrequency(out long lpFrequency);
+        private static bool QueryPerformanceFrequency(out long lpFrequency)
+        {
+            lpFrequency = Stopwatch.Frequency;
+            return true;
+        }
 
         public Timer()
         {

@@ -61,9 +61,9 @@ namespace PelbeVex.DemoSystem.Core.Sequences
 
             string offsetminsStr = XmlUtils.GetParameter("offsetmins", xmlData);
             string offsetsecsStr = XmlUtils.GetParameter("offsetsecs", xmlData);
-            // Offset in seconds, e.g. offsetmins 2 and offsetsecs 3.5 give 123.5. The minutes must
-            // be an integer string.
-            offSetTime = int.Parse(offsetminsStr) * 60 + XmlUtils.floatParse(offsetsecsStr);
+            // Offset in seconds, e.g. offsetmins 2 and offsetsecs 3.5 give 123.5. Both are floats,
+            // as the editor's SequenceController writes them.
+            offSetTime = XmlUtils.floatParse(offsetminsStr) * 60 + XmlUtils.floatParse(offsetsecsStr);
 
             //Get the animator children node
             XmlNode animatorNodeChildren = xmlData.SelectSingleNode("child::animators");

@@ -218,10 +218,11 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
 
         private void screenCoordPanel1_Resize(object sender, EventArgs e)
         {
-            // Skips the step while the panel is collapsed or the overlay has no real height yet.
+            // Skips the step before an element is loaded, while the panel is collapsed or the
+            // overlay has no real height yet.
             // Otherwise, after a resize it recomputes pixels from the stored normalized
             // coordinates so the overlay keeps its relative place.
-            if (this.screenCoordPanel1.Height > 0 && this.screenCoordPanel1.picOverlay.Height > 1)
+            if (elm != null && this.screenCoordPanel1.Height > 0 && this.screenCoordPanel1.picOverlay.Height > 1)
             {
                 Vector2 pt1 = (Vector2)elm.TopLeftCoord.Get();
                 Vector2 pt2 = (Vector2)elm.BottomRightCoord.Get();

@@ -359,6 +359,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
 		public ProyectionView()
 		{
+			// The collection comes first: laying out the designer's controls can already resize
+			// the view, and SizeChanged walks the collection.
+			controls = new ProjectionViewObjectCollection();
 			InitializeComponent();
 
 			this.MouseWheel += new MouseEventHandler(ProyectionView_MouseWheel);
@@ -369,7 +372,6 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 			p0.X = 0;
 			p0.Y = 0;
 
-			controls = new ProjectionViewObjectCollection();
 			controls.AddedPreviewObject += new EventHandler<ProjectionViewArgs>(AddedProjectionObject);
 			controls.RemovedPreviewObject += new EventHandler<ProjectionViewArgs>(RemovedProjectionObject);
 
