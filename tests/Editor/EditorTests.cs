@@ -196,12 +196,15 @@ namespace PelbeVex.Tests.Editor
         }
 
         [Fact]
-        public void GroupPanelListsTheElementsItCanTake()
+        public void GroupPanelAddsAnElementToTheGroup()
         {
             Form.NewElement("camera", "member");
             EditorPanel panel = OpenNew("group", "crowd");
             ListBox candidates = Find<ListBox>(panel, "lstMovableElements");
-            Assert.NotEqual(-1, candidates.FindStringExact("member"));
+            candidates.SelectedIndex = candidates.FindStringExact("member");
+            Find<Button>(panel, "btnAdd").PerformClick();
+            Assert.Same(panel.ElementController.Element,
+                ((CameraElement)Form.Project.Elements.GetElement("member")).ParentGroupElement.Element);
         }
 
         [Fact]

@@ -394,7 +394,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
         private void GroupEditorPanel_Resize(object sender, EventArgs e)
         {
                 // Keeps the list area at the same share of the view as in the designer, rounded to
-                // whole pixels.
+                // whole pixels. A resize during InitializeComponent comes before the share is known.
+                if (percentList.IsEmpty)
+                    return;
                 layoutList.Width = (int)System.Math.Round((double)(percentList.Width  * tdpv.Width),0);
                 layoutList.Height = (int)System.Math.Round((double)(percentList.Height * tdpv.Height),0);
         }
