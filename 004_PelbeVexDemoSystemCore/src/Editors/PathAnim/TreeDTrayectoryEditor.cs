@@ -552,7 +552,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         /// <summary>
         /// All three numbers are parsed before any view is changed, so one box that does not parse
         /// leaves every view as it was. Each view gets the pair for its axes: XY (x, y), XZ (x, z),
-        /// YZ (y, z). The boxes are then rewritten from the stored positions.
+        /// YZ (y, z), and MovedCamera reports it. The boxes are then rewritten from the stored positions.
         /// </summary>
         private void RetorePosition()
         {
@@ -568,6 +568,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                     bezierEditor2.GetFigure(actCamera).Position = new Point(px, pz);
                     bezierEditor3.GetFigure(actCamera).Position = new Point(py, pz);
                     this.Refresh();
+                    this.OnMovedCamera(bezierEditor1, actCamera);
                    
                 }
                 catch
