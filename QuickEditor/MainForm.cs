@@ -30,6 +30,7 @@ namespace PelbeVex.QuickEditor
         private ComboBox cmbElementType = new ComboBox();
         private TextBox tbNewName = new TextBox();
         private PropertyGrid propertyGrid = new PropertyGrid();
+        private SequenceEditor sequenceEditor;
 
         [STAThread]
         public static void Main(string[] args)
@@ -87,7 +88,7 @@ namespace PelbeVex.QuickEditor
         private void BuildWindow()
         {
             Text = "QuickEditor - " + (fileName ?? "new project");
-            ClientSize = new Size(900, 600);
+            ClientSize = new Size(900, 800);
 
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem mnuFile = new ToolStripMenuItem("&File");
@@ -145,7 +146,10 @@ namespace PelbeVex.QuickEditor
             lstSequences.SelectedIndexChanged += delegate
             {
                 if (lstSequences.SelectedItem != null)
+                {
                     propertyGrid.SelectedObject = project.Sequences.GetSequenceController((string)lstSequences.SelectedItem);
+                    sequenceEditor.Edit((SequenceController)propertyGrid.SelectedObject);
+                }
             };
             GroupBox grpSequences = new GroupBox();
             grpSequences.Text = "Sequences";
@@ -160,8 +164,14 @@ namespace PelbeVex.QuickEditor
             propertyGrid.Dock = DockStyle.Right;
             propertyGrid.Width = 380;
 
+            sequenceEditor = new SequenceEditor(project);
+            sequenceEditor.Dock = DockStyle.Bottom;
+            sequenceEditor.Height = 300;
+            sequenceEditor.AnimatorSelected += delegate(AnimatorController ac) { propertyGrid.SelectedObject = ac == null ? null : ac.Animator; };
+
             Controls.Add(left);
             Controls.Add(propertyGrid);
+            Controls.Add(sequenceEditor);
             Controls.Add(menu);
             MainMenuStrip = menu;
             if (cmbElementType.Items.Count > 0)

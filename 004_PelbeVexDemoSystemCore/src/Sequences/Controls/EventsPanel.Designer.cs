@@ -237,7 +237,7 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
 			ec.Width = er.Width;
 			
 			//	events cannot shrink but grow horizontally
-			ec.Anchor = AnchorStyles.Right;
+			ec.Anchor = AnchorStyles.Left | AnchorStyles.Right;
 			ec.PanelScale = panelScale;
 			ec.MouseDown +=new MouseEventHandler(ic_MouseDown);
 			ec.MouseMove +=new MouseEventHandler(ic_MouseMove);

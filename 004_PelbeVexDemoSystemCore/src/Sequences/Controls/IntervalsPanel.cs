@@ -93,7 +93,7 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
                     }
                 }
 
-                AutoScrollMinSize = new System.Drawing.Size(625, value);
+                AutoScrollMinSize = new System.Drawing.Size(value, 625);
             }
             get
             {

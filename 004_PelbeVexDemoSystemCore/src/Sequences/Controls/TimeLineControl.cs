@@ -20,6 +20,7 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
         public TimeLineControl()
         {
             InitializeComponent();
+            ComputeSteps();
         }
 
         public float  TimePosition
