@@ -200,13 +200,14 @@ namespace PelbeVex.Tests.PathAnim
                 Assert.Equal("SetTime 1.5", Describe(scrub));
                 Assert.Null(queue.Peek());
 
-                // The preview in the stand-in scene, fed as the preview service feeds it each frame.
+                // The preview in the stand-in scene, made live and fed as the preview service does each frame.
                 Root root = new Root();
                 RenderWindow window = root.Initialise(new Panel());
                 SceneManager scene = root.CreateSceneManager(SceneManagerType.ST_GENERIC, "PathAnimTests");
                 window.AddViewport(scene.CreateCamera("DemoStudio_DefaultCamera"));
                 root.RenderOneFrame();
                 PreviewContext preview = new PathAnimPreview.PathAnimPreviewFactory().CreatePreviewContext(panel.ContextId, root, scene);
+                preview.CreateContext();
                 preview.ProcessMessage((PreviewMessage)loop, 0.5f);
                 SceneNode node = scene.GetSceneNode("PathAnim_AnimCamera_Node" + path.Id);
                 Assert.Equal(new Vector3(25, 10, 0), node.GetPosition());

@@ -125,7 +125,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         
         /// <summary>
         /// Requires pathAnimController to be set, because every created name ends with its Id.
-        /// ProcessMessage assigns it before calling CreateContext.
+        /// ProcessMessage assigns it before calling CreateContext. The preview service makes the
+        /// context before its first message, when only the debug camera is set up.
         /// </summary>
         protected override void createContext()
         {
@@ -136,6 +137,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             mDebugCamera.SetAutoTracking(false);
             mDebugCamera.SetPosition(0, 0, 0);
             mDebugCamera.SetOrientation(Quaternion.Identity);
+            if (pathAnimController == null)
+                return;
 
             // create animated camera
             mAnimationNode = mSceneMgr.GetRootSceneNode().CreateChildSceneNode("PathAnim_AnimCamera_Node" + pathAnimController.Id);
