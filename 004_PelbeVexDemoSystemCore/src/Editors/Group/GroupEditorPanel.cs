@@ -250,11 +250,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
             // 4 is selected.
             this.lstMovableElements.SelectedIndex = sel > this.lstMovableElements.Items.Count - 1 ? sel - 1 : sel;
 
-            // The view is cleared first so removed elements leave no projections behind.
+            // The view is cleared first so removed elements leave no projections behind. Overlays
+            // have no projection editor (see AddProjection) and stay out of the view.
             this.tdpv.Clear();
             foreach (MovableElement movableElement in groupValues)
             {
-                tdpv.AddControl(movableElement);
+                if (!(movableElement is OverlayElement))
+                    tdpv.AddControl(movableElement);
             }
             //Post the message to preview
             SendMessage();

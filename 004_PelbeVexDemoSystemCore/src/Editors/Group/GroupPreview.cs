@@ -30,6 +30,11 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 		/// Wrapper hacia los elementos del grupo a mostrar.
 		/// </summary>
 		private GroupElement group;
+
+		/// <summary>
+		/// Elements the last createContext initialized, destroyed on the next refresh.
+		/// </summary>
+		private System.Collections.Generic.List<MovableElement> movableElements;
 		
 		/// <summary>
 		/// The default camera sits 300 units along +Z until a message sets another position.
@@ -62,13 +67,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 
 		protected override void destroyContext()
 		{
-			if (this.group != null)
+			if (this.movableElements != null)
 			{
-				// The group's elements are looked up again by the current group id and destroyed
-				// in the same scene this preview uses.
-				IRepositoryService repository = (IRepositoryService)ServiceProvider.Services.GetService(typeof(IRepositoryService))[0];
-				System.Collections.Generic.List<MovableElement> movableElements = repository.GetMovableElementsByGroup(this.group.Id);
-
+				// The elements shown are destroyed, not the group's members now, so an element just
+				// taken out of the group leaves the preview too.
 				foreach (MovableElement element in movableElements)
 				{
 					element.Destroy(this.mRoot, this.mSceneMgr);
@@ -88,7 +90,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 			if (this.group != null)
 			{
 				IRepositoryService repository = (IRepositoryService)ServiceProvider.Services.GetService(typeof(IRepositoryService))[0];
-				System.Collections.Generic.List<MovableElement> movableElements = repository.GetMovableElementsByGroup(this.group.Id);
+				this.movableElements = repository.GetMovableElementsByGroup(this.group.Id);
 
 				foreach (MovableElement element in movableElements)
 				{

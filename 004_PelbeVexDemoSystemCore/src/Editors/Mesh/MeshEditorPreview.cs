@@ -70,6 +70,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
             {
                 mSceneMgr.DestroyEntity(meshEntity);
             }
+            // The animation state goes with the entity, so the next mesh starts its animation anew.
+            meshEntity = null;
+            ogreAnimationState = null;
+            lastAnimationName = "";
 
             // The node goes last because its name is needed to find it, and it is only destroyed
             // once nothing hangs from it.
@@ -91,7 +95,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
             prevNode = mSceneMgr.RootSceneNode.CreateChildSceneNode("MeshEditor_PrvNode");
 
             // An empty file name means no mesh is chosen, so only the node and camera are set up
-            // and meshEntity stays as it was.
+            // and meshEntity stays null.
             if (meshFile != string.Empty)
             {
                 //create an entity
@@ -178,8 +182,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
         /// </summary>
         private void CreateAnimation()
         {
-            // Needs a loaded mesh and a name the mesh defines; it is also reached when the name
-            // becomes empty.
+            // Needs a name the mesh defines; with no mesh loaded there is nothing to play. It is
+            // also reached when the name becomes empty.
+            if (meshEntity == null)
+                return;
             this.ogreAnimationState = meshEntity.GetAnimationState(this.lastAnimationName);
             this.ogreAnimationState.SetEnabled(true);
             this.ogreAnimationState.SetWeight(1);

@@ -52,7 +52,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
             // coordinates) is swallowed and leaves the preview as it was.
             try
             {
-                this.screenCoordPanel1.picOverlay.Image = System.Drawing.Image.FromFile(@"..\Media\overlays\" + tbOverlayFile.Text);
+                this.screenCoordPanel1.picOverlay.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("..", "Media", "overlays", tbOverlayFile.Text));
                 Vector2 pt1 = (Vector2)elm.TopLeftCoord.Get();
                 Vector2 pt2 = (Vector2)elm.BottomRightCoord.Get();
 

@@ -46,10 +46,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
         }
 
         /// <summary>
-        /// Rotation axis for each Axes value, indexed by its integer value. Index 0 corresponds to
-        /// XY, since both use Z.
+        /// Rotation axis for each Axes value, indexed by its integer value: Z for XY, Y for XZ and
+        /// X for YZ.
         /// </summary>
-        private Vector3[] vAxes = {new Vector3(0,0,1),new Vector3(0,1,0),new Vector3(0,0,1)};
+        private Vector3[] vAxes = {new Vector3(0,0,1),new Vector3(0,1,0),new Vector3(1,0,0)};
 
         private void ProjectionViewRotationObject_Load(object sender, EventArgs e) {
 

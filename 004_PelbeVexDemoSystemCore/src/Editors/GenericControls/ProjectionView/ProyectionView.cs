@@ -532,9 +532,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 			if(!updateLocations)
 			{
 				ProjectionViewObject obj = sender as ProjectionViewObject;
-				Point p = GetCartesianCoordinates(GetProjectionPoint(obj.Location));
-
-				obj.ProjectionLocation = p;
+				UpdateLocation(obj);
 				this.Invalidate();
 
 			}

@@ -164,6 +164,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 this.pvXZ.SelectedForeColor = System.Drawing.Color.Red;
                 this.pvXZ.Size = new System.Drawing.Size(182, 144);
                 this.pvXZ.ControlRemoved += projectionView_ControlRemoved;
+                this.pvXZ.ControlAdding += pvXY_ControlAdding;
                 this.pvXZ.TabIndex = 1;
                 this.pvXZ.Dock = DockStyle.Fill;
                 this.pvXZ.BorderStyle = BorderStyle.FixedSingle;
@@ -178,6 +179,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 this.pvXY.Size = new System.Drawing.Size(182, 144);
                 this.pvXY.TabIndex = 0;
                 this.pvXY.ControlRemoved += projectionView_ControlRemoved;
+                this.pvXY.ControlAdding += pvXY_ControlAdding;
                 this.pvXY.Dock = DockStyle.Fill;
                 this.pvXY.BorderStyle = BorderStyle.FixedSingle;
                 // 
@@ -191,6 +193,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 this.pvYZ.Size = new System.Drawing.Size(182, 144);
                 this.pvYZ.TabIndex = 0;
                 this.pvYZ.ControlRemoved += projectionView_ControlRemoved;
+                this.pvYZ.ControlAdding += pvXY_ControlAdding;
                 this.pvYZ.Dock = DockStyle.Fill;
                 this.pvYZ.BorderStyle = BorderStyle.FixedSingle;
 
@@ -350,7 +353,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             pvXY.Controls.Add(obj);
             obj.Move += new System.EventHandler(ProjectionViewObject_Move);
             obj.Changed += new System.EventHandler(ProjectionViewObject_Changed);
-            obj.ProjectionRotation = (float)other;
+            // The fields are set, as the Rotation setter does: each angle is read from the rotation,
+            // and setting ProjectionRotation would turn the rotation again by the difference.
+            obj.projectionRotation = (float)other;
             // Each view needs its own instance. The original goes to XY, and each clone is taken
             // after the previous view's rotation was set, then gets its own handlers and rotation.
             obj = obj.Clone();
@@ -358,13 +363,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             pvXZ.Controls.Add(obj);
             obj.Move += new System.EventHandler(ProjectionViewObject_Move);
             obj.Changed += new System.EventHandler(ProjectionViewObject_Changed);
-            obj.ProjectionRotation = (float)zxxAngle;
+            obj.projectionRotation = (float)zxxAngle;
             obj = obj.Clone();
 
             pvYZ.Controls.Add(obj);
             obj.Move += new System.EventHandler(ProjectionViewObject_Move);
             obj.Changed += new System.EventHandler(ProjectionViewObject_Changed);
-            obj.ProjectionRotation = (float)yzAngle;
+            obj.projectionRotation = (float)yzAngle;
         }
 
         /// <summary>
@@ -407,15 +412,15 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             double test = q1.x * q1.y + q1.z * q1.w;
             if (test > 0.499 * unit)
             { // singularity at north pole
-                yangle = 2 * System.Math.Atan2(q1.x, q1.w);
-                zangle = System.Math.PI / 2;
+                yangle = 2 * System.Math.Atan2(q1.x, q1.w) * 180 / System.Math.PI;
+                zangle = 90;
                 xangle = 0;
                 return;
             }
             if (test < -0.499 * unit)
             { // singularity at south pole
-                yangle = -2 * System.Math.Atan2(q1.x, q1.w);
-                zangle = -System.Math.PI / 2;
+                yangle = -2 * System.Math.Atan2(q1.x, q1.w) * 180 / System.Math.PI;
+                zangle = -90;
                 xangle = 0;
                 return;
             }
@@ -423,7 +428,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             zangle = System.Math.Asin(2 * test / unit);
             xangle = System.Math.Atan2(2 * q1.x * q1.w - 2 * q1.y * q1.z, -sqx + sqy - sqz + sqw);
 
-            // Only the general path reaches this scaling, so its three results leave in degrees.
+            // The singular branches above give degrees themselves; the general path is scaled here.
             double RAD_TO_DEG = 180 / System.Math.PI;
             xangle *= RAD_TO_DEG;
             zangle *= RAD_TO_DEG;

@@ -1,0 +1,37 @@
+using System.Reflection;
+using System.Windows.Forms;
+using PelbeVex.DemoSystem.Core.Controllers;
+using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.QuickEditor;
+
+namespace PelbeVex.Tests.EditorPanels
+{
+    // Elements are made and their panels opened in QuickEditor's window. The panels find elements
+    // through the first repository registered with ServiceProvider, and that is the one window the
+    // editor's tests hold, so the same window serves here.
+    static class QuickEditorWindow
+    {
+        private static int count;
+
+        public static MainForm Form
+        {
+            get { return (MainForm)typeof(PelbeVex.Tests.Editor.EditorTests).GetProperty("Form", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null); }
+        }
+
+        public static ElementController New(string tag)
+        {
+            count++;
+            return Form.NewElement(tag, "panels_" + tag + count);
+        }
+
+        public static EditorPanel Open(ElementController controller)
+        {
+            return Form.OpenElement(controller.Id);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+    }
+}
