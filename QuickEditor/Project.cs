@@ -80,8 +80,12 @@ namespace PelbeVex.QuickEditor
 
         public ElementController NewElement(string tag, string name)
         {
-            return ElementControllerFactoriesManager.Instance().GetFactory(tag)
+            ElementController controller = ElementControllerFactoriesManager.Instance().GetFactory(tag)
                 .CreateNewElementController(name, Elements, Controllers);
+            // A new element is linked at once, as a loaded one is (a group finds its members
+            // through the repository it is linked to).
+            controller.Element.LinkElements(Elements);
+            return controller;
         }
 
         public bool HasElement(string name)

@@ -28,7 +28,7 @@ namespace PelbeVex.Tests.Editor
         // One window for the whole run: the panels find the elements through the first
         // repository registered with ServiceProvider, which is this window's.
         private static MainForm form;
-        private static MainForm Form
+        internal static MainForm Form
         {
             get
             {

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
@@ -15,7 +14,7 @@ namespace PelbeVex.Tests.EditorPanels
 
         public static MainForm Form
         {
-            get { return (MainForm)typeof(PelbeVex.Tests.Editor.EditorTests).GetProperty("Form", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null); }
+            get { return PelbeVex.Tests.Editor.EditorTests.Form; }
         }
 
         public static ElementController New(string tag)

@@ -63,6 +63,10 @@ namespace PelbeVex.DemoSystem.Core.Ogre
 
         private void previewApplication_AnimateScene(float elapsedTime, SceneManager sceneManager, Root root)
         {
+            // The contexts use the scene's current viewport, which exists once a frame has been
+            // rendered; until then the messages wait in the queue.
+            if (sceneManager.getCurrentViewport() == null)
+                return;
             PreviewMessage message;
             while ((message = messageQueue.Peek() as PreviewMessage) != null)
             {
