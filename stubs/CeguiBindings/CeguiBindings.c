@@ -394,13 +394,13 @@ static Image *find_image(Imageset *s, const char *name) {
 static Image *get_image(Imageset *s, String *name) {
   NEED(name, NULL);
   Image *img = find_image(s, name->s);
-  if (!img) raise("Imageset::getImage - The Image named '%s' could not be found for Imageset '%s'.", name->s, s->name.s);
+  if (!img) raise("Imageset::getImage - Imageset '%s' has no image '%s'.", s->name.s, name->s);
   return img;
 }
 
 static void define_image(Imageset *s, const char *name, Rect area, Vector2 offset) {
   if (find_image(s, name)) {
-    raise("Imageset::defineImage - An image with the name '%s' already exists in Imageset '%s'.", name, s->name.s);
+    raise("Imageset::defineImage - Imageset '%s' already has an image '%s'.", s->name.s, name);
     return;
   }
   if (s->count == s->cap) {
@@ -573,7 +573,7 @@ static Imageset *find_imageset(ImagesetManager *m, const char *name) {
 
 static Imageset *add_imageset(ImagesetManager *m, const char *name, Texture *texture) {
   if (find_imageset(m, name)) {
-    raise("ImagesetManager::createImageset - An Imageset object named '%s' already exists.", name);
+    raise("ImagesetManager::createImageset - there is already an imageset '%s'.", name);
     return NULL;
   }
   Imageset *s = new_imageset(name, texture);
@@ -653,7 +653,7 @@ Imageset *ImagesetManager_createImageset__SWIG_2(ImagesetManager *m, String *fil
 Imageset *ImagesetManager_createImagesetFromImageFile__SWIG_0(ImagesetManager *m, String *name, String *filename, String *resourceGroup) {
   NEED(name, NULL); NEED(filename, NULL); NEED(resourceGroup, NULL);
   if (!systemRenderer) { raise("ImagesetManager::createImagesetFromImageFile - there is no renderer."); return NULL; }
-  if (find_imageset(m, name->s)) { raise("ImagesetManager::createImagesetFromImageFile - An Imageset object named '%s' already exists.", name->s); return NULL; }
+  if (find_imageset(m, name->s)) { raise("ImagesetManager::createImagesetFromImageFile - there is already an imageset '%s'.", name->s); return NULL; }
   Texture *t = load_texture(systemRenderer, filename->s);
   if (!t) return NULL;
   Imageset *s = add_imageset(m, name->s, t);
@@ -680,7 +680,7 @@ void ImagesetManager_destroyImageset__SWIG_0(ImagesetManager *m, String *name) {
 static Imageset *get_imageset(ImagesetManager *m, String *name) {
   NEED(name, NULL);
   Imageset *s = find_imageset(m, name->s);
-  if (!s) raise("ImagesetManager::getImageset - No Imageset named '%s' is present in the system.", name->s);
+  if (!s) raise("ImagesetManager::getImageset - there is no imageset '%s'.", name->s);
   return s;
 }
 
