@@ -13,32 +13,22 @@ namespace Un4seen.Bass
     [Flags]
     public enum BASSInit
     {
-        BASS_DEVICE_DEFAULT = 0,
-        BASS_DEVICE_8BITS = 1,
-        BASS_DEVICE_MONO = 2,
-        BASS_DEVICE_3D = 4,
         BASS_DEVICE_LATENCY = 256
     }
 
     [Flags]
     public enum BASSStream
     {
-        BASS_DEFAULT = 0,
         BASS_SAMPLE_FLOAT = 256,
-        BASS_STREAM_PRESCAN = 0x20000,
-        BASS_STREAM_AUTOFREE = 0x40000,
-        BASS_STREAM_DECODE = 0x200000
+        BASS_STREAM_PRESCAN = 0x20000
     }
 
     public enum BASSErrorCode
     {
         BASS_OK = 0,
-        BASS_ERROR_MEM = 1,
         BASS_ERROR_FILEOPEN = 2,
-        BASS_ERROR_DRIVER = 3,
         BASS_ERROR_HANDLE = 5,
         BASS_ERROR_INIT = 8,
-        BASS_ERROR_START = 9,
         BASS_ERROR_ALREADY = 14,
         BASS_ERROR_DEVICE = 23,
         BASS_ERROR_UNKNOWN = -1
@@ -46,14 +36,12 @@ namespace Un4seen.Bass
 
     public class BASS_INFO
     {
-        public int flags;
-        public int latency;
         public int speakers = 2;
         public int freq = 44100;
 
         public override string ToString()
         {
-            return string.Format("Speakers={0}, MinRate=0, MaxRate={1}, DX=0, EAX=False, Latency={2}", speakers, freq, latency);
+            return string.Format("Speakers={0}, Freq={1}", speakers, freq);
         }
     }
 
@@ -187,22 +175,6 @@ namespace Un4seen.Bass
             }
             c.clock.Start();
             return Ok();
-        }
-
-        public static bool BASS_ChannelStop(int handle)
-        {
-            Channel c = Find(handle);
-            if (c == null)
-                return false;
-            c.startBytes = c.Position;
-            c.clock.Reset();
-            return Ok();
-        }
-
-        public static bool BASS_ChannelIsActive(int handle)
-        {
-            Channel c = Find(handle);
-            return c != null && c.clock.IsRunning;
         }
 
         public static int BASS_ErrorGetCode()

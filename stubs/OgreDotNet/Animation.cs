@@ -23,9 +23,7 @@ namespace OgreDotNet
 
         public float GetTime() { return time; }
         public void SetTranslate(Vector3 v) { translate = v; }
-        public Vector3 GetTranslate() { return translate; }
         public void SetRotation(Quaternion q) { rotation = q; }
-        public Quaternion GetRotation() { return rotation; }
         public void SetScale(Vector3 v) { scale = v; }
         public Vector3 GetScale() { return scale; }
     }
@@ -45,11 +43,7 @@ namespace OgreDotNet
             this.node = node;
         }
 
-        public ushort GetHandle() { return handle; }
-        public Node GetAssociatedNode() { return node; }
         public void SetUseShortestRotationPath(bool b) { shortestPath = b; }
-        public int GetNumKeyFrames() { return keys.Count; }
-        public TransformKeyFrame GetNodeKeyFrame(int index) { return keys[index]; }
 
         // Key frames stay sorted by time.
         public TransformKeyFrame createNodeKeyFrame(float time)
@@ -142,7 +136,6 @@ namespace OgreDotNet
 
         public string GetName() { return name; }
         public float GetLength() { return length; }
-        public void SetLength(float l) { length = l; }
         public void SetInterpolationMode(InterpolationMode m) { interpolation = m; }
         public InterpolationMode GetInterpolationMode() { return interpolation; }
         public void SetRotationInterpolationMode(RotationInterpolationMode m) { rotationInterpolation = m; }
@@ -157,16 +150,6 @@ namespace OgreDotNet
             return t;
         }
 
-        public NodeAnimationTrack GetNodeTrack(ushort handle)
-        {
-            NodeAnimationTrack t;
-            if (!tracks.TryGetValue(handle, out t))
-                throw new OgreException("Cannot find node track with the handle " + handle + ".");
-            return t;
-        }
-
-        public int GetNumNodeTracks() { return tracks.Count; }
-        public void DestroyNodeTrack(ushort handle) { tracks.Remove(handle); }
         public void DestroyAllNodeTracks() { tracks.Clear(); }
         public void DestroyAllTracks() { tracks.Clear(); }
 
@@ -174,11 +157,6 @@ namespace OgreDotNet
         {
             foreach (NodeAnimationTrack t in tracks.Values)
                 t.Apply(time, weight);
-        }
-
-        public void Apply(float time)
-        {
-            Apply(time, 1f);
         }
 
         public void Dispose()
@@ -216,17 +194,9 @@ namespace OgreDotNet
             get { return length; }
         }
 
-        public bool Enabled
-        {
-            get { return enabled; }
-            set { SetEnabled(value); }
-        }
-
         public float GetTimePosition() { return timePos; }
         public float GetLength() { return length; }
         public bool GetEnabled() { return enabled; }
-        public bool GetLoop() { return loop; }
-        public float GetWeight() { return weight; }
         public void SetLoop(bool b) { loop = b; }
         public void SetWeight(float w) { weight = w; }
 
@@ -256,11 +226,6 @@ namespace OgreDotNet
         public void AddTime(float offset)
         {
             SetTimePosition(timePos + offset);
-        }
-
-        public bool HasEnded()
-        {
-            return timePos >= length && !loop;
         }
 
         public void Dispose()
@@ -300,6 +265,5 @@ namespace OgreDotNet
 
         public bool hasMoreElements() { return index < items.Count; }
         public AnimationState getNext() { return items[index++]; }
-        public AnimationState peekNextValue() { return items[index]; }
     }
 }

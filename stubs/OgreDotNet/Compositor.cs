@@ -26,12 +26,9 @@ namespace OgreDotNet
         }
 
         public string GetCompositorName() { return compositorName; }
-        public Viewport GetViewport() { return viewport; }
         public void setEnabled(bool b) { enabled = b; }
-        public bool getEnabled() { return enabled; }
         public void AddListener(CompositorInstanceListenerDirector l) { listeners.Add(l); }
         public void RemoveListener(CompositorInstanceListenerDirector l) { listeners.Remove(l); }
-        public int GetNumListeners() { return listeners.Count; }
     }
 
     public class CompositorManager
@@ -43,8 +40,6 @@ namespace OgreDotNet
         {
             get { return instance; }
         }
-
-        public static CompositorManager getSingleton() { return instance; }
 
         // The viewport's chain, in order; empty when nothing was added.
         public List<CompositorInstance> getCompositorChain(Viewport vp)
@@ -68,11 +63,6 @@ namespace OgreDotNet
             else
                 chain.Insert(addPosition, ci);
             return ci;
-        }
-
-        public CompositorInstance addCompositor(Viewport vp, string compositor)
-        {
-            return addCompositor(vp, compositor, -1);
         }
 
         // Acts on the first instance of that compositor in the chain; nothing when there is none.

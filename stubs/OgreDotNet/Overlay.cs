@@ -13,9 +13,7 @@ namespace OgreDotNet
     {
         private string name, typeName, caption = "", materialName = "";
         private bool visible = true;
-        private float left, top, width, height;
         private List<OgreOverlayElement> children = new List<OgreOverlayElement>();
-        private Dictionary<string, string> parameters = new Dictionary<string, string>();
 
         internal OgreOverlayElement(string typeName, string name)
         {
@@ -24,47 +22,19 @@ namespace OgreDotNet
         }
 
         public string getName() { return name; }
-        public string getTypeName() { return typeName; }
         public void setCaption(string text) { caption = text; }
-        public string getCaption() { return caption; }
         public void show() { visible = true; }
         public void hide() { visible = false; }
         public bool isVisible() { return visible; }
         public void setMaterialName(string matName) { materialName = matName; }
         public string getMaterialName() { return materialName; }
-        public float getLeft() { return left; }
-        public float getTop() { return top; }
-        public float getWidth() { return width; }
-        public float getHeight() { return height; }
         public void addChild(OgreOverlayElement elem) { children.Add(elem); }
-        public void removeChild(OgreOverlayElement elem) { children.Remove(elem); }
-
-        public void setPosition(float left, float top)
-        {
-            this.left = left;
-            this.top = top;
-        }
-
-        public void setDimensions(float width, float height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
-        public void setParameter(string name, string value) { parameters[name] = value; }
-
-        public string getParameter(string name)
-        {
-            string v;
-            return parameters.TryGetValue(name, out v) ? v : "";
-        }
     }
 
     public class Overlay
     {
         private string name;
         private bool visible;
-        private ushort zOrder = 100;
         private List<OgreOverlayElement> elements = new List<OgreOverlayElement>();
 
         internal Overlay(string name)
@@ -76,10 +46,7 @@ namespace OgreDotNet
         public void show() { visible = true; }
         public void hide() { visible = false; }
         public bool isVisible() { return visible; }
-        public void setZOrder(ushort z) { zOrder = z; }
-        public ushort getZOrder() { return zOrder; }
         public void add2D(OgreOverlayElement container) { elements.Add(container); }
-        public void remove2D(OgreOverlayElement container) { elements.Remove(container); }
     }
 
     public class OverlayManager
@@ -136,12 +103,6 @@ namespace OgreDotNet
         }
 
         public bool hasOverlayElement(string name) { return elements.ContainsKey(name); }
-
-        public void destroyOverlayElement(string name)
-        {
-            if (!elements.Remove(name))
-                throw new OgreException("OverlayElement with name " + name + " not found.");
-        }
 
         internal void ParseScript(string[] lines)
         {

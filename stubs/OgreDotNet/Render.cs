@@ -68,13 +68,6 @@ namespace OgreDotNet
             return autoWindow = CreateRenderWindow(windowTitle, 800, 600, false);
         }
 
-        public RenderWindow Initialise(bool autoCreateWindow)
-        {
-            return Initialise(autoCreateWindow, "OGRE Render Window");
-        }
-
-        public RenderWindow GetAutoCreatedWindow() { return autoWindow; }
-
         public RenderWindow CreateRenderWindow(string name, uint width, uint height, bool fullScreen)
         {
             Form form = new Form();
@@ -91,8 +84,6 @@ namespace OgreDotNet
         // The target of that name, or null.
         public RenderTarget GetRenderTarget(string name) { return renderSystem.GetRenderTarget(name); }
 
-        public void DetachRenderTarget(string name) { renderSystem.DetachRenderTarget(name); }
-
         public SceneManager CreateSceneManager(SceneManagerType type, string name)
         {
             if (sceneManagers.ContainsKey(name))
@@ -105,14 +96,6 @@ namespace OgreDotNet
         public SceneManager CreateSceneManager(SceneManagerType type)
         {
             return CreateSceneManager(type, "SceneManagerInstance" + (sceneManagers.Count + 1));
-        }
-
-        public SceneManager GetSceneManager(string name)
-        {
-            SceneManager sm;
-            if (!sceneManagers.TryGetValue(name, out sm))
-                throw new OgreException("SceneManager instance with name '" + name + "' not found.");
-            return sm;
         }
 
         public void DestroySceneManager(SceneManager sm)
@@ -163,8 +146,6 @@ namespace OgreDotNet
             this.root = root;
         }
 
-        public string GetName() { return "Stand-in Rendering Subsystem"; }
-
         public void AttachRenderTarget(RenderTarget target)
         {
             if (GetRenderTarget(target.GetName()) != null)
@@ -181,26 +162,11 @@ namespace OgreDotNet
             return null;
         }
 
-        public RenderTarget DetachRenderTarget(string name)
-        {
-            RenderTarget t = GetRenderTarget(name);
-            if (t != null)
-                root.targets.Remove(t);
-            return t;
-        }
-
         public RenderTexture CreateRenderTexture(string name, uint width, uint height, TextureType texType, PixelFormat format)
         {
             RenderTexture t = new RenderTexture(name, width, height, texType, format);
             AttachRenderTarget(t);
             return t;
-        }
-
-        public void DestroyRenderTarget(string name)
-        {
-            RenderTarget t = DetachRenderTarget(name);
-            if (t != null)
-                t.Dispose();
         }
     }
 
@@ -211,11 +177,6 @@ namespace OgreDotNet
         internal RenderTargetEvent(RenderTarget source)
         {
             this.source = source;
-        }
-
-        public RenderTarget Source
-        {
-            get { return source; }
         }
     }
 
@@ -230,7 +191,6 @@ namespace OgreDotNet
         private bool subscribed;
 
         public void SubscribeEvents() { subscribed = true; }
-        public void UnSubscribeEvents() { subscribed = false; }
 
         internal void RaisePre(RenderTargetEvent e)
         {
@@ -307,18 +267,8 @@ namespace OgreDotNet
             return viewports[index];
         }
 
-        public ushort GetNumViewports() { return (ushort)viewports.Count; }
-
-        public void RemoveViewport(int zOrder)
-        {
-            viewports.RemoveAll(delegate(Viewport v) { return v.GetZOrder() == zOrder; });
-        }
-
-        public void RemoveAllViewports() { viewports.Clear(); }
-
         public void AddListener(RenderTargetListenerDirector listener) { listeners.Add(listener); }
         public void RemoveListener(RenderTargetListenerDirector listener) { listeners.Remove(listener); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         internal void Render(long frameNumber)
         {
@@ -359,11 +309,6 @@ namespace OgreDotNet
         public void Update(bool swapBuffers)
         {
             Render(root == null ? 0 : root.GetNextFrameNumber());
-        }
-
-        public void Update()
-        {
-            Update(true);
         }
 
         public void WriteContentsToFile(string filename)
@@ -407,17 +352,10 @@ namespace OgreDotNet
 
         public bool IsVisible() { return !closed && control.Visible; }
 
-        public bool IsFullScreen() { return ownsControl && ((Form)control).WindowState == FormWindowState.Maximized; }
-
         public void Resize(uint width, uint height)
         {
             this.width = width;
             this.height = height;
-        }
-
-        public void WindowMovedOrResized()
-        {
-            Resize((uint)control.ClientSize.Width, (uint)control.ClientSize.Height);
         }
 
         public override void Dispose()
@@ -441,9 +379,6 @@ namespace OgreDotNet
             this.texType = texType;
             this.format = format;
         }
-
-        public TextureType GetTextureType() { return texType; }
-        public PixelFormat GetFormat() { return format; }
     }
 
     public class Viewport
@@ -473,27 +408,14 @@ namespace OgreDotNet
         }
 
         public void SetCamera(Camera c) { camera = c; }
-        public Camera GetCamera() { return camera; }
         public RenderTarget GetTarget() { return target; }
         public int GetZOrder() { return zOrder; }
         public void SetOverlaysEnabled(bool b) { overlaysEnabled = b; }
-        public bool GetOverlaysEnabled() { return overlaysEnabled; }
         public void SetBackgroundColour(Color c) { background = c; }
         public Color GetBackgroundColour() { return background; }
         public void SetClearEveryFrame(bool b) { clearEveryFrame = b; }
-        public bool GetClearEveryFrame() { return clearEveryFrame; }
-        public int GetActualLeft() { return (int)(left * target.GetWidth()); }
-        public int GetActualTop() { return (int)(top * target.GetHeight()); }
         public int GetActualWidth() { return (int)(relWidth * target.GetWidth()); }
         public int GetActualHeight() { return (int)(relHeight * target.GetHeight()); }
-
-        public void SetDimensions(float left, float top, float width, float height)
-        {
-            this.left = left;
-            this.top = top;
-            relWidth = width;
-            relHeight = height;
-        }
 
         // "Renders": turns a tracking camera, counts triangles and returns the trace line.
         internal string Render(long frameNumber, ref long triangles)

@@ -66,14 +66,6 @@ namespace OgreDotNet
             List<KeyValuePair<string, string>> l;
             return settings.TryGetValue(section, out l) ? l : new List<KeyValuePair<string, string>>();
         }
-
-        public string GetSetting(string key)
-        {
-            foreach (KeyValuePair<string, string> kv in GetSettings(""))
-                if (kv.Key == key)
-                    return kv.Value;
-            return "";
-        }
     }
 
     public class ResourceGroupManager
@@ -101,9 +93,6 @@ namespace OgreDotNet
         {
             AddResourceLocation(name, locType, DEFAULT_RESOURCE_GROUP_NAME);
         }
-
-        // Each entry is { location, type, group }.
-        public List<string[]> GetResourceLocations() { return locations; }
 
         public void InitialiseAllResourceGroups()
         {
@@ -138,7 +127,6 @@ namespace OgreDotNet
         }
 
         public string GetName() { return name; }
-        public string GetGroup() { return group; }
     }
 
     public class ResourcePtr : IDisposable
@@ -160,8 +148,6 @@ namespace OgreDotNet
             return (obj == null || obj.res == null) ? new HandleRef(null, IntPtr.Zero) : new HandleRef(obj, obj.res.cPtr);
         }
 
-        public bool isNull() { return res == null; }
-
         public virtual void Dispose()
         {
         }
@@ -178,10 +164,6 @@ namespace OgreDotNet
             resources.TryGetValue(name, out r);
             return new ResourcePtr(r);
         }
-
-        public bool resourceExists(string name) { return resources.ContainsKey(name); }
-
-        public void remove(string name) { resources.Remove(name); }
     }
 
     public class TextureUnitState
@@ -196,7 +178,6 @@ namespace OgreDotNet
             this.textureName = textureName;
         }
 
-        public string getTextureName() { return textureName; }
         public void setTextureName(string name) { textureName = name; }
 
         public void setAlphaOperation(LayerBlendOperationEx op, LayerBlendSource source1, LayerBlendSource source2, float arg1, float arg2, float manualBlend)
@@ -208,9 +189,6 @@ namespace OgreDotNet
             alphaArg2 = arg2;
             alphaManualBlend = manualBlend;
         }
-
-        public LayerBlendOperationEx getAlphaOperation() { return alphaOp; }
-        public float[] getAlphaArguments() { return new float[] { alphaArg1, alphaArg2, alphaManualBlend }; }
     }
 
     public class Pass
@@ -235,20 +213,14 @@ namespace OgreDotNet
             return units[index];
         }
 
-        public ushort getNumTextureUnitStates() { return (ushort)units.Count; }
         public void setDepthCheckEnabled(bool b) { depthCheck = b; }
-        public bool getDepthCheckEnabled() { return depthCheck; }
         public void setDepthWriteEnabled(bool b) { depthWrite = b; }
-        public bool getDepthWriteEnabled() { return depthWrite; }
 
         public void setSceneBlending(SceneBlendFactor sourceFactor, SceneBlendFactor destFactor)
         {
             source = sourceFactor;
             dest = destFactor;
         }
-
-        public SceneBlendFactor getSourceBlendFactor() { return source; }
-        public SceneBlendFactor getDestBlendFactor() { return dest; }
     }
 
     public class Technique
@@ -268,8 +240,6 @@ namespace OgreDotNet
                 throw new OgreException("Index out of bounds: pass " + index + ".");
             return passes[index];
         }
-
-        public ushort getNumPasses() { return (ushort)passes.Count; }
     }
 
     // A new material has one technique with one pass, as in the engine.
@@ -296,8 +266,6 @@ namespace OgreDotNet
                 throw new OgreException("Index out of bounds: technique " + index + ".");
             return techniques[index];
         }
-
-        public ushort GetNumTechniques() { return (ushort)techniques.Count; }
     }
 
     public class MaterialPtr : ResourcePtr
@@ -341,9 +309,7 @@ namespace OgreDotNet
         }
 
         public void SetDefaultTextureFiltering(TextureFilterOptions f) { filtering = f; }
-        public TextureFilterOptions GetDefaultTextureFiltering() { return filtering; }
         public void SetDefaultAnisotropy(uint a) { anisotropy = a; }
-        public uint GetDefaultAnisotropy() { return anisotropy; }
 
         internal void ParseScript(string[] lines)
         {
@@ -434,8 +400,6 @@ namespace OgreDotNet
 
         public AxisAlignedBox GetBounds() { return new AxisAlignedBox(bounds.GetMinimum(), bounds.GetMaximum()); }
         public SubMeshIteratorWrap GetSubMeshIterator() { return new SubMeshIteratorWrap(subMeshes); }
-        public ushort GetNumSubMeshes() { return (ushort)subMeshes.Count; }
-        public SubMesh GetSubMesh(ushort index) { return subMeshes[index]; }
     }
 
     public class MeshPtr : ResourcePtr
@@ -514,9 +478,6 @@ namespace OgreDotNet
             get { return instance; }
         }
 
-        public static TextureManager getSingleton() { return instance; }
-
         public void SetDefaultNumMipmaps(int n) { defaultMipmaps = n; }
-        public int GetDefaultNumMipmaps() { return defaultMipmaps; }
     }
 }

@@ -127,14 +127,6 @@ namespace OgreDotNet
             return a.w * b.w + a.x * b.x + a.y * b.y + a.z * b.z;
         }
 
-        public static Quaternion Inverse(Quaternion q)
-        {
-            float n = Dot(q, q);
-            if (n <= 0)
-                return Quaternion.Identity;
-            return new Quaternion(q.w / n, -q.x / n, -q.y / n, -q.z / n);
-        }
-
         public static Quaternion Nlerp(float t, Quaternion a, Quaternion b, bool shortestPath)
         {
             if (shortestPath && Dot(a, b) < 0)
@@ -223,7 +215,6 @@ namespace OgreDotNet
         public Quaternion GetOrientation() { return d.orientation; }
         public Vector3 GetScale() { return d.scale; }
         public void SetPosition(Vector3 v) { d.position = v; }
-        public void SetPosition(float x, float y, float z) { d.position = new Vector3(x, y, z); }
         public void SetOrientation(Quaternion q) { d.orientation = q; }
         public void SetScale(Vector3 v) { d.scale = v; }
         public void SetScale(float x, float y, float z) { d.scale = new Vector3(x, y, z); }
@@ -241,15 +232,6 @@ namespace OgreDotNet
             r.Normalize();
             d.orientation = r;
         }
-
-        public void Rotate(Vector3 axis, Radian angle)
-        {
-            Rotate(QuatUtil.FromAngleAxis(angle.ValueRadians, axis));
-        }
-
-        public int NumChildren() { return d.children.Count; }
-
-        public Node GetChild(int index) { return d.children[index]; }
 
         public Node GetChild(string name)
         {
@@ -324,11 +306,6 @@ namespace OgreDotNet
             return GetWorldOrientation() * new Vector3(local.x * s.x, local.y * s.y, local.z * s.z) + GetWorldPosition();
         }
 
-        public OgreMatrix4 GetFullTransform()
-        {
-            return OgreMatrix4.MakeTransform(GetWorldPosition(), GetWorldScale(), GetWorldOrientation());
-        }
-
         public virtual void Dispose()
         {
         }
@@ -363,19 +340,10 @@ namespace OgreDotNet
             return (obj == null) ? new HandleRef(null, IntPtr.Zero) : new HandleRef(obj, obj.d.cPtr);
         }
 
-        public SceneManager GetCreator() { return d.creator; }
-
         public SceneNode CreateChildSceneNode(string name)
         {
             SceneNode n = d.creator.CreateSceneNode(name);
             AddChild(n);
-            return n;
-        }
-
-        public SceneNode CreateChildSceneNode(string name, Vector3 translate)
-        {
-            SceneNode n = CreateChildSceneNode(name);
-            n.SetPosition(translate);
             return n;
         }
 
@@ -401,30 +369,11 @@ namespace OgreDotNet
             throw new OgreException("Object '" + obj.m.name + "' is not attached to this node.");
         }
 
-        public MovableObject DetachObject(string name)
-        {
-            MovableObject o = GetAttachedObject(name);
-            DetachObject(o);
-            return o;
-        }
-
         public void DetachAllObjects()
         {
             foreach (MovableObject o in objects)
                 o.m.node = null;
             objects.Clear();
-        }
-
-        public int NumAttachedObjects() { return objects.Count; }
-
-        public MovableObject GetAttachedObject(int index) { return objects[index]; }
-
-        public MovableObject GetAttachedObject(string name)
-        {
-            foreach (MovableObject o in objects)
-                if (o.m.name == name)
-                    return o;
-            throw new OgreException("Attached object " + name + " not found.");
         }
 
         // Sets the visibility of the attached objects, and with cascade of the whole subtree.
@@ -435,11 +384,6 @@ namespace OgreDotNet
             if (cascade)
                 foreach (Node n in d.children)
                     ((SceneNode)n).SetVisible(visible, true);
-        }
-
-        public void SetVisible(bool visible)
-        {
-            SetVisible(visible, true);
         }
 
         public void FlipVisibility(bool cascade)
@@ -498,12 +442,8 @@ namespace OgreDotNet
 
         public string GetName() { return m.name; }
         public string GetMovableType() { return m.type; }
-        public SceneNode GetParentSceneNode() { return m.node; }
-        public bool IsAttached() { return m.node != null; }
         public void SetVisible(bool visible) { m.visible = visible; }
-        public bool GetVisible() { return m.visible; }
         public void SetRenderQueueGroup(byte queue) { m.renderQueue = queue; }
-        public byte GetRenderQueueGroup() { return m.renderQueue; }
 
         // Visible when its own flag is set and it hangs in the scene graph.
         public bool IsVisible()
@@ -521,7 +461,7 @@ namespace OgreDotNet
     {
         private Vector3 position = Vector3.Zero;
         private Quaternion orientation = Quaternion.Identity;
-        private float nearClip = 100f, farClip = 100000f, aspect = 1.33333f;
+        private float nearClip = 100f, farClip = 100000f;
         private Radian fovy = new Radian(new Degree(45));
         private bool autoTracking;
         private SceneNode autoTrackTarget;
@@ -536,12 +476,6 @@ namespace OgreDotNet
             set { position = value; }
         }
 
-        public Quaternion Orientation
-        {
-            get { return orientation; }
-            set { orientation = value; }
-        }
-
         // Turns the camera to face the given point.
         public Vector3 LookAt
         {
@@ -550,28 +484,17 @@ namespace OgreDotNet
 
         public void SetPosition(Vector3 v) { position = v; }
         public void SetPosition(float x, float y, float z) { position = new Vector3(x, y, z); }
-        public Vector3 GetPosition() { return position; }
         public void SetOrientation(Quaternion q) { orientation = q; }
-        public Quaternion GetOrientation() { return orientation; }
         public void SetNearClipDistance(float d) { nearClip = d; }
         public float GetNearClipDistance() { return nearClip; }
         public void SetFarClipDistance(float d) { farClip = d; }
-        public float GetFarClipDistance() { return farClip; }
         public void SetFOVy(Radian r) { fovy = r; }
-        public Radian GetFOVy() { return fovy; }
-        public void SetAspectRatio(float r) { aspect = r; }
-        public float GetAspectRatio() { return aspect; }
 
         public void SetDirection(Vector3 dir)
         {
             if (dir.Length() < 1e-6f)
                 return;
             orientation = QuatUtil.LookRotation(dir);
-        }
-
-        public Vector3 GetDirection()
-        {
-            return orientation * (-Vector3.UnitZ);
         }
 
         public void SetAutoTracking(bool enabled)
@@ -591,11 +514,6 @@ namespace OgreDotNet
             position = position + orientation * v;
         }
 
-        public void Move(Vector3 v)
-        {
-            position = position + v;
-        }
-
         public void Rotate(Vector3 axis, Radian angle)
         {
             Rotate(QuatUtil.FromAngleAxis(angle.ValueRadians, axis));
@@ -607,9 +525,6 @@ namespace OgreDotNet
             r.Normalize();
             orientation = r;
         }
-
-        public void Yaw(Radian angle) { Rotate(Vector3.UnitY, angle); }
-        public void Pitch(Radian angle) { Rotate(orientation * Vector3.UnitX, angle); }
 
         public override Vector3 GetWorldPosition()
         {
@@ -631,7 +546,6 @@ namespace OgreDotNet
 
         public void setMaterialName(string name) { materialName = name; }
         public string getMaterialName() { return materialName; }
-        public void setVisible(bool v) { visible = v; }
         public bool isVisible() { return visible; }
     }
 
@@ -699,15 +613,8 @@ namespace OgreDotNet
             e.cPtr = IntPtr.Zero;
         }
 
-        public MeshPtr GetMesh() { return new MeshPtr(e.mesh); }
-
-        public AxisAlignedBox GetBoundingBox() { return e.mesh.GetBounds(); }
-
-        public int GetNumSubEntities() { return 1; }
-
         // The mesh has one sub-mesh; it answers to any name and index.
         public SubEntity GetSubEntity(string name) { return e.sub; }
-        public SubEntity GetSubEntity(uint index) { return e.sub; }
 
         public void SetMaterialName(string name)
         {
@@ -733,8 +640,6 @@ namespace OgreDotNet
         {
             return e.states;
         }
-
-        public bool HasSkeleton() { return e.states != null; }
     }
 
     public class Light : MovableObject
@@ -775,24 +680,13 @@ namespace OgreDotNet
             set { direction = value; }
         }
 
-        public Vector3 Position
-        {
-            get { return position; }
-            set { position = value; }
-        }
-
         public void SetDiffuseColour(Color c) { diffuse = c; }
         public void SetSpecularColour(Color c) { specular = c; }
         public void SetDirection(Vector3 v) { direction = v; }
-        public void SetPosition(Vector3 v) { position = v; }
         public void setSpotlightFalloff(float f) { falloff = f; }
-        public float getSpotlightFalloff() { return falloff; }
         public void setSpotlightInnerAngle(Radian r) { inner = r; }
-        public Radian getSpotlightInnerAngle() { return inner; }
         public void setSpotlightOuterAngle(Radian r) { outer = r; }
-        public Radian getSpotlightOuterAngle() { return outer; }
         public void setPowerScale(float f) { powerScale = f; }
-        public float getPowerScale() { return powerScale; }
 
         public override Vector3 GetWorldPosition()
         {
@@ -808,8 +702,6 @@ namespace OgreDotNet
         {
             this.templateName = templateName;
         }
-
-        public string GetTemplateName() { return templateName; }
     }
 
     // A screen-space rectangle; corners in -1..1 screen units.
@@ -834,9 +726,7 @@ namespace OgreDotNet
             this.bottom = bottom;
         }
 
-        public float[] getCorners() { return new float[] { left, top, right, bottom }; }
         public void setBoundingBox(AxisAlignedBox box) { this.box = box; }
-        public AxisAlignedBox getBoundingBox() { return box; }
         public void setMaterial(string name) { materialName = name; }
 
         // The material of that name, or an empty pointer when no such material is known.

@@ -30,7 +30,6 @@ namespace OgreDotNet
         }
 
         public string GetName() { return name; }
-        public SceneManagerType GetSceneManagerType() { return type; }
 
         public SceneNode RootSceneNode
         {
@@ -40,7 +39,6 @@ namespace OgreDotNet
         public SceneNode GetRootSceneNode() { return rootNode; }
 
         public void SetAmbientLight(Color c) { ambient = c; }
-        public Color GetAmbientLight() { return ambient; }
 
         // The viewport being rendered, or the last one rendered with this scene manager.
         public Viewport getCurrentViewport() { return currentViewport; }
@@ -108,7 +106,6 @@ namespace OgreDotNet
         }
 
         public Camera GetCamera(string name) { return Find(cameras, name, "camera"); }
-        public bool HasCamera(string name) { return name != null && cameras.ContainsKey(name); }
 
         public void DestroyCamera(Camera camera)
         {
@@ -143,7 +140,6 @@ namespace OgreDotNet
         }
 
         public Entity GetEntity(string name) { return (Entity)FindObject("Entity", name, "entity"); }
-        public bool HasEntity(string name) { return objects.ContainsKey("Entity/" + name); }
 
         public void DestroyEntity(Entity entity)
         {
@@ -151,15 +147,11 @@ namespace OgreDotNet
             entity.FreeRecord();
         }
 
-        public void DestroyEntity(string name) { DestroyEntity(GetEntity(name)); }
-
         public Light CreateLight(string name)
         {
             CheckNew(objects, name, "light", "Light/");
             return AddObject(new Light(name, this));
         }
-
-        public Light GetLight(string name) { return (Light)FindObject("Light", name, "light"); }
 
         public void DestroyLight(Light light) { DestroyObject(light); }
 
@@ -168,8 +160,6 @@ namespace OgreDotNet
             CheckNew(objects, name, "particle system", "ParticleSystem/");
             return AddObject(new ParticleSystem(name, templateName, this));
         }
-
-        public ParticleSystem GetParticleSystem(string name) { return (ParticleSystem)FindObject("ParticleSystem", name, "particle system"); }
 
         public void DestroyParticleSystem(ParticleSystem ps) { DestroyObject(ps); }
 
@@ -180,9 +170,6 @@ namespace OgreDotNet
             animations.Add(name, a);
             return a;
         }
-
-        public Animation GetAnimation(string name) { return Find(animations, name, "animation"); }
-        public bool HasAnimation(string name) { return name != null && animations.ContainsKey(name); }
 
         public void DestroyAnimation(string name)
         {
