@@ -13,25 +13,25 @@ namespace Un4seen.Bass
     [Flags]
     public enum BASSInit
     {
-        BASS_DEVICE_LATENCY = 256
+        BASS_DEVICE_LATENCY = 1
     }
 
     [Flags]
     public enum BASSStream
     {
-        BASS_SAMPLE_FLOAT = 256,
-        BASS_STREAM_PRESCAN = 0x20000
+        BASS_SAMPLE_FLOAT = 1,
+        BASS_STREAM_PRESCAN = 2
     }
 
     public enum BASSErrorCode
     {
-        BASS_OK = 0,
-        BASS_ERROR_FILEOPEN = 2,
-        BASS_ERROR_HANDLE = 5,
-        BASS_ERROR_INIT = 8,
-        BASS_ERROR_ALREADY = 14,
-        BASS_ERROR_DEVICE = 23,
-        BASS_ERROR_UNKNOWN = -1
+        BASS_OK,
+        BASS_ERROR_FILEOPEN,
+        BASS_ERROR_HANDLE,
+        BASS_ERROR_INIT,
+        BASS_ERROR_ALREADY,
+        BASS_ERROR_DEVICE,
+        BASS_ERROR_UNKNOWN
     }
 
     public class BASS_INFO
