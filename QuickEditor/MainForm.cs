@@ -80,11 +80,6 @@ namespace PelbeVex.QuickEditor
             get { return project; }
         }
 
-        public PropertyGrid PropertyGrid
-        {
-            get { return propertyGrid; }
-        }
-
         private void BuildWindow()
         {
             Text = "QuickEditor - " + (fileName ?? "new project");
