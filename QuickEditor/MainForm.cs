@@ -36,7 +36,18 @@ namespace PelbeVex.QuickEditor
         public static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.Run(new MainForm(args.Length > 0 ? args[0] : null));
+            MainForm form;
+            try
+            {
+                form = new MainForm(args.Length > 0 ? args[0] : null);
+            }
+            catch (Exception exc)
+            {
+                // A project that doesn't load is reported, as PlayDemo reports a demo's mistakes.
+                MessageBox.Show(exc.Message, "QuickEditor");
+                return;
+            }
+            Application.Run(form);
         }
 
         /// <summary>
