@@ -59,25 +59,14 @@ namespace PelbeVex.PlayDemo
             AnimatorFactoriesManager.Instance().ScanAssembly(typeof(Element).Assembly.Location);
             AnimatorFactoriesManager.Instance().ScanAssembly(plugin);
 
-            ElementsRepository elements = new ElementsRepository(null);
-            foreach (XmlNode node in XmlUtils.GetUniqueNode("elements", demo).ChildNodes)
-            {
-                if (node.NodeType == XmlNodeType.Element)
-                    ElementFactoriesManager.Instance().GetFactory(node.Name).CreateElement(node, elements, true);
-            }
+            ElementsRepository elements = LoadElements(XmlUtils.GetUniqueNode("elements", demo));
             elements.LinkElements();
 
             Config config = new Config();
             config.Parse(XmlUtils.GetUniqueNode("config", demo));
             config.Link(elements);
 
-            SequencesRepository sequences = new SequencesRepository();
-            foreach (XmlNode node in XmlUtils.GetUniqueNode("sequences", demo).ChildNodes)
-            {
-                if (node.NodeType == XmlNodeType.Element)
-                    sequences.AddSequence(new Sequence(node, elements), true);
-            }
-            sequences.LinkSequences(elements);
+            SequencesRepository sequences = LoadSequences(XmlUtils.GetUniqueNode("sequences", demo), elements);
             Sequence mainSequence = sequences.GetSequence(config.MainSequence.SequenceId);
 
             elements.InitializeElements(root, sceneMgr);
@@ -96,6 +85,35 @@ namespace PelbeVex.PlayDemo
                 Thread.Sleep(10);
             }
             OggPlayer.Stop();
+        }
+
+        /// <summary>
+        /// Creates every element of the demo's elements section for runtime use, not yet linked.
+        /// </summary>
+        public static ElementsRepository LoadElements(XmlNode elementsNode)
+        {
+            ElementsRepository elements = new ElementsRepository(null);
+            foreach (XmlNode node in elementsNode.ChildNodes)
+            {
+                if (node.NodeType == XmlNodeType.Element)
+                    ElementFactoriesManager.Instance().GetFactory(node.Name).CreateElement(node, elements, true);
+            }
+            return elements;
+        }
+
+        /// <summary>
+        /// Builds every sequence of the demo's sequences section on the linked elements, then links them all.
+        /// </summary>
+        public static SequencesRepository LoadSequences(XmlNode sequencesNode, ElementsRepository elements)
+        {
+            SequencesRepository sequences = new SequencesRepository();
+            foreach (XmlNode node in sequencesNode.ChildNodes)
+            {
+                if (node.NodeType == XmlNodeType.Element)
+                    sequences.AddSequence(new Sequence(node, elements), true);
+            }
+            sequences.LinkSequences(elements);
+            return sequences;
         }
     }
 }

@@ -7,12 +7,12 @@ using PelbeVex.BgPartyInvitation.BomberMan;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Managers;
 using PelbeVex.DemoSystem.Core.Repositories;
-using PelbeVex.DemoSystem.Core.Sequences;
+using PelbeVex.PlayDemo;
 
 namespace PelbeVex.Tests.Core
 {
     /// <summary>
-    /// Joins a demo as PlayDemo does: factories of the core and the plug-in scanned once, elements
+    /// Joins a demo through PlayDemo's own loading: factories of the core and the plug-in scanned once, elements
     /// created for runtime use and linked, sequences built and linked, elements initialised in a
     /// scene whose window is named "PelbeVex Demo Engine"; then runs a sequence frame by frame.
     /// </summary>
@@ -23,7 +23,7 @@ namespace PelbeVex.Tests.Core
         public readonly Root Root = new Root();
         public readonly SceneManager SceneMgr;
         public readonly ElementsRepository Elements;
-        public readonly SequencesRepository Sequences = new SequencesRepository();
+        public readonly SequencesRepository Sequences;
         float time;
 
         public static void Scan()
@@ -47,10 +47,7 @@ namespace PelbeVex.Tests.Core
         public static ElementsRepository Load(string elements)
         {
             Scan();
-            ElementsRepository repository = new ElementsRepository(null);
-            foreach (XmlNode node in Xml("<elements>" + elements + "</elements>").ChildNodes)
-                ElementFactoriesManager.Instance().GetFactory(node.Name).CreateElement(node, repository, true);
-            return repository;
+            return Program.LoadElements(Xml("<elements>" + elements + "</elements>"));
         }
 
         public static string Sequence(string id, string timeProvider, string animators)
@@ -63,9 +60,7 @@ namespace PelbeVex.Tests.Core
         {
             Elements = Load(elements);
             Elements.LinkElements();
-            foreach (XmlNode node in Xml("<sequences>" + sequences + "</sequences>").ChildNodes)
-                Sequences.AddSequence(new Sequence(node, Elements), true);
-            Sequences.LinkSequences(Elements);
+            Sequences = Program.LoadSequences(Xml("<sequences>" + sequences + "</sequences>"), Elements);
             Root.Initialise(new Panel(), "PelbeVex Demo Engine");
             SceneMgr = Root.CreateSceneManager(SceneManagerType.ST_GENERIC, "stage");
             Root.GetRenderTarget("PelbeVex Demo Engine").AddViewport(SceneMgr.CreateCamera("stagecamera"));
