@@ -51,23 +51,18 @@ namespace PelbeVex.QuickEditor
         }
 
         /// <summary>
-        /// Registers the factories of the core and of the plug-in, once; the element and animator
-        /// factories are left alone when another start has registered them already.
+        /// Registers the factories of the core and of the plug-in, once.
         /// </summary>
         public static void ScanAssemblies()
         {
             if (scanned)
                 return;
             scanned = true;
-            bool elementsScanned = ElementFactoriesManager.Instance().GetList().Length > 0;
-            bool animatorsScanned = AnimatorFactoriesManager.Instance().GetList().GetLength(0) > 0;
             foreach (Type type in new Type[] { typeof(ElementController), typeof(PelbeVex.BgPartyInvitation.ObjectArray.ObjectArray) })
             {
                 string file = type.Assembly.Location;
-                if (!elementsScanned)
-                    ElementFactoriesManager.Instance().ScanAssembly(file);
-                if (!animatorsScanned)
-                    AnimatorFactoriesManager.Instance().ScanAssembly(file);
+                ElementFactoriesManager.Instance().ScanAssembly(file);
+                AnimatorFactoriesManager.Instance().ScanAssembly(file);
                 ElementControllerFactoriesManager.Instance().ScanAssembly(file);
                 EditorPanelFactoriesManager.Instance().ScanAssembly(file);
                 PreviewContextFactoriesManager.Instance().ScanAssembly(file);

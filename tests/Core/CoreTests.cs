@@ -69,7 +69,7 @@ namespace PelbeVex.Tests.Core
         [Fact]
         public void ScanningRegistersEachTagOnce()
         {
-            Stage.Scan();
+            PelbeVex.QuickEditor.MainForm.ScanAssemblies();
             Assert.Contains("bomberman", ElementFactoriesManager.Instance().GetList());
             Assert.Throws<ElementFactoriesManager.DuplicatedFactoryFound>(
                 () => ElementFactoriesManager.Instance().ScanAssembly(typeof(BMElement).Assembly.Location));

@@ -3,11 +3,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using OgreDotNet;
-using PelbeVex.BgPartyInvitation.BomberMan;
 using PelbeVex.DemoSystem.Core.Elements;
-using PelbeVex.DemoSystem.Core.Managers;
 using PelbeVex.DemoSystem.Core.Repositories;
 using PelbeVex.PlayDemo;
+using PelbeVex.QuickEditor;
 
 namespace PelbeVex.Tests.Core
 {
@@ -26,17 +25,6 @@ namespace PelbeVex.Tests.Core
         public readonly SequencesRepository Sequences;
         float time;
 
-        public static void Scan()
-        {
-            if (ElementFactoriesManager.Instance().GetList().Length > 0)
-                return;
-            foreach (string file in new string[] { typeof(Element).Assembly.Location, typeof(BMElement).Assembly.Location })
-            {
-                ElementFactoriesManager.Instance().ScanAssembly(file);
-                AnimatorFactoriesManager.Instance().ScanAssembly(file);
-            }
-        }
-
         public static XmlNode Xml(string xml)
         {
             XmlDocument document = new XmlDocument();
@@ -46,7 +34,7 @@ namespace PelbeVex.Tests.Core
 
         public static ElementsRepository Load(string elements)
         {
-            Scan();
+            MainForm.ScanAssemblies();
             return Program.LoadElements(Xml("<elements>" + elements + "</elements>"));
         }
 
