@@ -8,6 +8,7 @@ using PelbeVex.DemoSystem.Core.Audio;
 using PelbeVex.DemoSystem.Core.Config;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Managers;
+using PelbeVex.DemoSystem.Core.Ogre;
 using PelbeVex.DemoSystem.Core.Repositories;
 using PelbeVex.DemoSystem.Core.Sequences;
 using PelbeVex.DemoSystem.Serialization;
@@ -51,6 +52,7 @@ namespace PelbeVex.PlayDemo
             RenderWindow window = root.Initialise(true, WINDOW_NAME);
             SceneManager sceneMgr = root.CreateSceneManager(SceneManagerType.ST_GENERIC, "PlayDemo");
             window.AddViewport(sceneMgr.CreateCamera("PlayDemoCamera"));
+            LoadResources();
 
             // The plug-in lies beside the exe, as the factory managers load assemblies from a file.
             string plugin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PLUGIN_FILE);
@@ -85,6 +87,16 @@ namespace PelbeVex.PlayDemo
                 Thread.Sleep(10);
             }
             OggPlayer.Stop();
+        }
+
+        /// <summary>
+        /// Adds the resource locations of resources.cfg (in the working directory, else beside
+        /// the exe) and loads their scripts, as the preview does.
+        /// </summary>
+        public static void LoadResources()
+        {
+            Aplication.SetupResources("resources.cfg");
+            ResourceGroupManager.getSingleton().InitialiseAllResourceGroups();
         }
 
         /// <summary>

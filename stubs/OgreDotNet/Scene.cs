@@ -727,7 +727,13 @@ namespace OgreDotNet
         }
 
         public void setBoundingBox(AxisAlignedBox box) { this.box = box; }
-        public void setMaterial(string name) { materialName = name; }
+        // As in the engine, a material that no script or call made is refused.
+        public void setMaterial(string name)
+        {
+            if (MaterialManager.Instance.getByName(name).res == null)
+                throw new OgreException("Could not find material " + name + ".");
+            materialName = name;
+        }
 
         // The material of that name, or an empty pointer when no such material is known.
         public MaterialPtr getMaterial()

@@ -122,6 +122,19 @@ namespace PelbeVex.Tests.Core
         }
 
         [Fact]
+        public void FadersFadeAnOverlayOfAScriptMaterial()
+        {
+            Stage stage = new Stage(Scene + "<material id='mat'><materialname>PlayDemo/Logo</materialname></material>" +
+                "<overlay id='logo'><material>mat</material><topleft x='0' y='1'/><bottomright x='1' y='0'/></overlay>",
+                Stage.Sequence("main", "clock",
+                "<showobject begintime='0' endtime='2'><element>logo</element><viewport>screen</viewport></showobject>" +
+                "<overlayfader begintime='0' endtime='1'><start>0</start><end>1</end><overlay>logo</overlay></overlayfader>" +
+                "<simpleoverlayfader begintime='1' endtime='2'><type>out</type><overlay>logo</overlay></simpleoverlayfader>"));
+            string[] frames = stage.Run("main", 2);
+            Assert.Contains("| Rectangle2D ", frames[7]);
+        }
+
+        [Fact]
         public void NestedSequenceRunsOnChildTimeProvider()
         {
             Stage stage = new Stage(Scene,

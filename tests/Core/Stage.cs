@@ -12,7 +12,7 @@ namespace PelbeVex.Tests.Core
 {
     /// <summary>
     /// Joins a demo through PlayDemo's own loading: factories of the core and the plug-in scanned once, elements
-    /// created for runtime use and linked, sequences built and linked, elements initialised in a
+    /// created for runtime use and linked, sequences built and linked, PlayDemo's resources loaded, elements initialised in a
     /// scene whose window is named "PelbeVex Demo Engine"; then runs a sequence frame by frame.
     /// </summary>
     class Stage
@@ -52,6 +52,7 @@ namespace PelbeVex.Tests.Core
             Root.Initialise(new Panel(), "PelbeVex Demo Engine");
             SceneMgr = Root.CreateSceneManager(SceneManagerType.ST_GENERIC, "stage");
             Root.GetRenderTarget("PelbeVex Demo Engine").AddViewport(SceneMgr.CreateCamera("stagecamera"));
+            Program.LoadResources();
             Elements.InitializeElements(Root, SceneMgr);
         }
 

@@ -32,9 +32,9 @@ namespace PelbeVex.DemoSystem.Core.Ogre
         /// <summary>
         /// Adds every location of the given config file (sections are resource groups, each
         /// setting is type=location). A relative file not found in the working directory is
-        /// looked up beside the program.
+        /// looked up beside the program. PlayDemo reads its resources with it too.
         /// </summary>
-        protected void SetupResources(string fileName)
+        public static void SetupResources(string fileName)
         {
             if (!File.Exists(fileName))
                 fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);

@@ -108,7 +108,7 @@ namespace PelbeVex.DemoSystem.Core.Ogre
             mRoot = new Root();
 
             // load resource paths from config file
-            this.SetupResources("resources.cfg");
+            SetupResources("resources.cfg");
             // Show the configuration dialog and initialise the system
             if (showConfigDialog)
             {
