@@ -579,30 +579,34 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         }
 
         /// <summary>
-        /// Each view gets its own Camera with the same time and rotation 0. The int cast truncates
-        /// coordinates toward zero, e.g. 12.7 becomes 12 and -3.9 becomes -3.
+        /// Each view gets its own Camera with the same time. The rotation is split into the angles
+        /// that GetRotations reads back and the panel composes as z * y * x: x for the YZ view, y
+        /// for the XZ view and z for the XY view. The int cast truncates coordinates toward zero,
+        /// e.g. 12.7 becomes 12 and -3.9 becomes -3.
         /// </summary>
         public void AddFigure(Vector3 position, float time, Math3D.Quaternion rotations)
         {
             Camera camera1;
+            Math3D.Quaternion q = rotations;
+            double degrees = 180 / System.Math.PI;
 
             camera1 = new Camera();
             
             camera1.Position = new System.Drawing.Point((int)position.x, (int)position.y);
             camera1.Time = time;
-            camera1.Rotation = 0;
+            camera1.Rotation = (float)(System.Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.y * q.y + q.z * q.z)) * degrees);
             this.bezierEditor1.AddFigure(camera1);
 
             camera1 = new Camera();
             camera1.Position = new System.Drawing.Point((int)position.x, (int)position.z);
             camera1.Time = time;
-            camera1.Rotation = 0;
+            camera1.Rotation = (float)(System.Math.Asin(System.Math.Max(-1, System.Math.Min(1, 2 * (q.w * q.y - q.z * q.x)))) * degrees);
             this.bezierEditor2.AddFigure(camera1);
 
             camera1 = new Camera();
             camera1.Position = new System.Drawing.Point((int)position.y, (int)position.z);
             camera1.Time = time;
-            camera1.Rotation =0;
+            camera1.Rotation = (float)(System.Math.Atan2(2 * (q.w * q.x + q.y * q.z), 1 - 2 * (q.x * q.x + q.y * q.y)) * degrees);
             this.bezierEditor3.AddFigure(camera1);
 
         }
