@@ -436,8 +436,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             // manual transition
             if (msg.PreviewType == PreviewTrajectoryMessage.PreviewTypes.SetTime)
             {
-                // A time of zero or less is ignored and leaves the last applied pose.
-                if (msg.Time > 0)
+                // A negative time is ignored and leaves the last applied pose; 0 is the path's start.
+                if (msg.Time >= 0)
                 {
                     // set animation current time
                     ogreAnimationState.SetTimePosition(msg.Time);
