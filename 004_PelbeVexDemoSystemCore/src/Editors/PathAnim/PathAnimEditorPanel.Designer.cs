@@ -8,12 +8,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         private TreeDTrayectoryEditor trayectoryEditor;
         private PlayerControl playerControl;
         private PreviewCameraControl previewControl;
+        private CheckBox chkLookThrough;
 
         private void InitializeComponent()
         {
             this.trayectoryEditor = new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor();
             this.playerControl = new PelbeVex.DemoSystem.Core.Editors.GenericControls.PlayerControl();
             this.previewControl = new PelbeVex.DemoSystem.Core.Editors.GenericControls.PreviewCameraControl();
+            this.chkLookThrough = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
             // lblEditorType
@@ -58,12 +60,22 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.previewControl.TabIndex = 4;
             this.previewControl.UserClick += new PelbeVex.DemoSystem.Core.Editors.GenericControls.PreviewCameraControl.UserKeyPress(this.previewControl_UserClick);
             // 
+            // chkLookThrough
+            // 
+            this.chkLookThrough.AutoSize = true;
+            this.chkLookThrough.Checked = true;
+            this.chkLookThrough.Location = new System.Drawing.Point(259, 615);
+            this.chkLookThrough.Name = "chkLookThrough";
+            this.chkLookThrough.TabIndex = 5;
+            this.chkLookThrough.Text = "Look through the camera";
+            // 
             // PathAnimEditorPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.Controls.Add(this.trayectoryEditor);
             this.Controls.Add(this.playerControl);
             this.Controls.Add(this.previewControl);
+            this.Controls.Add(this.chkLookThrough);
             this.Name = "PathAnimEditorPanel";
             this.Size = new System.Drawing.Size(491, 733);
             this.ResumeLayout(false);

@@ -181,7 +181,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             PreviewTrajectoryMessage msg = new PreviewTrajectoryMessage(ContextId, editorName);
             msg.PreviewType = previewType;
             msg.Time = playerControl.Time;
-            msg.TrajectoryType = PreviewTrajectoryMessage.TrajectoryTypes.Camera;
+            msg.TrajectoryType = chkLookThrough.Checked ? PreviewTrajectoryMessage.TrajectoryTypes.Camera
+                                                        : PreviewTrajectoryMessage.TrajectoryTypes.MoveableElement;
             msg.KeyFlags = lastKeyFlags;
             SendMessage(msg);
         }
