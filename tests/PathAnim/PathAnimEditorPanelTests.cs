@@ -86,7 +86,12 @@ namespace PelbeVex.Tests.PathAnim
         // Two wheel steps of 120 in the XY view turn the key frame 12 degrees about Z.
         private void Turned12(int i)
         {
-            Quaternion q = (Quaternion)Element.Keyframes[i].Rotation.Get(), e = Quaternion.FromAngleDegreeAxis(12, Vector3.UnitZ);
+            Turned(i, Quaternion.FromAngleDegreeAxis(12, Vector3.UnitZ));
+        }
+
+        private void Turned(int i, Quaternion e)
+        {
+            Quaternion q = (Quaternion)Element.Keyframes[i].Rotation.Get();
             Assert.Equal(new float[] { e.w, e.x, e.y, e.z }, new float[] { q.w, q.x, q.y, q.z }, (a, b) => System.Math.Abs(a - b) < 1e-5);
         }
 
@@ -136,6 +141,18 @@ namespace PelbeVex.Tests.PathAnim
         }
 
         [Fact]
+        public void AReopenedKeyFrameKeepsItsRotationWhenTurnedInAnotherView()
+        {
+            Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 10, 20);
+            Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Left, 10, 20);
+            Raise(Find<PathAnimEditor>("bezierEditor1"), "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 240));
+            panel = Open(path);
+            Mouse("bezierEditor3", "OnMouseDown", MouseButtons.Left, 20, 0);
+            Raise(Find<PathAnimEditor>("bezierEditor3"), "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+            Turned(0, Quaternion.FromAngleDegreeAxis(12, Vector3.UnitZ) * Quaternion.FromAngleDegreeAxis(6, Vector3.UnitX));
+        }
+
+        [Fact]
         public void TypedYAndZPositionsMoveTheKeyFrame()
         {
             Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 10, 20);
@@ -173,14 +190,20 @@ namespace PelbeVex.Tests.PathAnim
                                 : type.GetValue(m, null) + " " + m.GetType().GetProperty("Time").GetValue(m, null);
         }
 
-        [Fact]
-        public void ThePlayerBarPlaysThePathInThePreview()
+        // Key frames at (0, 0, 0) and, 2 s later, (100, 40, 0); the path lasts 4 s.
+        private void PathTo100And40()
         {
             Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 0, 0);
             Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 100, 40);
             Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Left, 100, 40);
             Type("txtTime", "2");
             Type("txtDuration", "4");
+        }
+
+        [Fact]
+        public void ThePlayerBarPlaysThePathInThePreview()
+        {
+            PathTo100And40();
             ThreadMessageQueue queue = InstallQueue();
             try
             {
@@ -200,14 +223,8 @@ namespace PelbeVex.Tests.PathAnim
                 Assert.Equal("SetTime 1.5", Describe(scrub));
                 Assert.Null(queue.Peek());
 
-                // The preview in the stand-in scene, made live and fed as the preview service does each frame.
-                Root root = new Root();
-                RenderWindow window = root.Initialise(new Panel());
-                SceneManager scene = root.CreateSceneManager(SceneManagerType.ST_GENERIC, "PathAnimTests");
-                window.AddViewport(scene.CreateCamera("DemoStudio_DefaultCamera"));
-                root.RenderOneFrame();
-                PreviewContext preview = new PathAnimPreview.PathAnimPreviewFactory().CreatePreviewContext(panel.ContextId, root, scene);
-                preview.CreateContext();
+                SceneManager scene;
+                PreviewContext preview = Preview(out scene);
                 preview.ProcessMessage((PreviewMessage)loop, 0.5f);
                 SceneNode node = scene.GetSceneNode("PathAnim_AnimCamera_Node" + path.Id);
                 Assert.Equal(new Vector3(25, 10, 0), node.GetPosition());
@@ -215,11 +232,61 @@ namespace PelbeVex.Tests.PathAnim
                 Assert.Equal(new Vector3(100, 40, 0), node.GetPosition());
                 preview.ProcessMessage((PreviewMessage)scrub, 0);
                 Assert.Equal(new Vector3(75, 30, 0), node.GetPosition());
+                // Rewind puts the path back at its first key frame.
+                Raise(Find<PictureBox>("btnRewind"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                preview.ProcessMessage((PreviewMessage)queue.Peek(), 0);
+                Assert.Equal(new Vector3(0, 0, 0), node.GetPosition());
             }
             finally
             {
                 typeof(Manager).GetField("ogrePreviewService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Instance(), null);
             }
+        }
+
+        // The preview in the stand-in scene, made live and fed as the preview service does each frame.
+        private PreviewContext Preview(out SceneManager scene)
+        {
+            Root root = new Root();
+            RenderWindow window = root.Initialise(new Panel());
+            scene = root.CreateSceneManager(SceneManagerType.ST_GENERIC, "PathAnimTests");
+            window.AddViewport(scene.CreateCamera("DemoStudio_DefaultCamera"));
+            root.RenderOneFrame();
+            PreviewContext preview = new PathAnimPreview.PathAnimPreviewFactory().CreatePreviewContext(panel.ContextId, root, scene);
+            preview.CreateContext();
+            return preview;
+        }
+
+        [Fact]
+        public void NotLookingThroughThePadMovesThePreviewCameraWhileTheAvatarFollowsThePath()
+        {
+            PathTo100And40();
+            Find<CheckBox>("chkLookThrough").Checked = false;
+            ThreadMessageQueue queue = InstallQueue();
+            try
+            {
+                Raise(Find<PictureBox>("btnPlay"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Raise(Find<Button>("btMoveLeft"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                SceneManager scene;
+                PreviewContext preview = Preview(out scene);
+                preview.ProcessMessage((PreviewMessage)queue.Peek(), 1);
+                OgreDotNet.Camera camera = scene.GetCamera("DemoStudio_DefaultCamera");
+                Assert.Same(camera, scene.getCurrentViewport().Camera);
+                Assert.Equal(new Vector3(-2.5f, 0, 0), camera.Position);
+                Entity avatar = scene.GetEntity("PathAnim_Camera_AVATAR" + path.Id);
+                Assert.True(avatar.IsVisible());
+                Assert.Equal(new Vector3(50, 20, 0), avatar.GetWorldPosition());
+            }
+            finally
+            {
+                typeof(Manager).GetField("ogrePreviewService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Instance(), null);
+            }
+        }
+
+        [Fact]
+        public void ThePlayerBarsButtonsShow()
+        {
+            foreach (string button in new string[] { "btnRewind", "btnPlay", "btnStop", "btnForward", "btnRepeat" })
+                Assert.Equal(255, ((System.Drawing.Bitmap)Find<PictureBox>(button).Image).GetPixel(8, 8).A);
         }
     }
 }
