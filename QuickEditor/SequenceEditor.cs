@@ -49,7 +49,7 @@ namespace PelbeVex.QuickEditor
                 AnimatorTag.SelectedIndex = 0;
 
             PixelsPerSecond.Minimum = 1;
-            PixelsPerSecond.Maximum = 200;
+            PixelsPerSecond.Maximum = 29;
             PixelsPerSecond.Value = (decimal)Intervals.PanelScale;
             PixelsPerSecond.Width = 50;
             PixelsPerSecond.ValueChanged += delegate { SetScale((float)PixelsPerSecond.Value); };
@@ -68,8 +68,7 @@ namespace PelbeVex.QuickEditor
             tools.Controls.Add(NewButton("Add", delegate { AddAnimator((string)AnimatorTag.SelectedItem); }));
             tools.Controls.Add(scaleLabel);
             tools.Controls.Add(PixelsPerSecond);
-            Status.AutoSize = true;
-            tools.Controls.Add(Status);
+            Status.Dock = DockStyle.Bottom;
 
             TimeLine.Dock = DockStyle.Top;
             TimeLine.Height = 30;
@@ -88,6 +87,7 @@ namespace PelbeVex.QuickEditor
             Controls.Add(Events);
             Controls.Add(TimeLine);
             Controls.Add(tools);
+            Controls.Add(Status);
             Name = "SequenceEditor";
         }
 

@@ -37,6 +37,25 @@ namespace PelbeVex.Tests.Sequences
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
+        // Sends a left-button message at (x, 5), through the control's own message handling.
+        private static void Message(Control control, int msg, int x)
+        {
+            object[] args = { System.Windows.Forms.Message.Create(control.Handle, msg, (IntPtr)1, (IntPtr)((5 << 16) | x)) };
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
+        }
+
+        // The editor in a window of QuickEditor's width, as QuickEditor docks it.
+        private static Form Shown(SequenceEditor editor)
+        {
+            Form window = new Form();
+            window.Width = 900;
+            editor.Dock = DockStyle.Bottom;
+            editor.Height = 300;
+            window.Controls.Add(editor);
+            window.Show();
+            return window;
+        }
+
         private static T On<T>(Control panel, int row) where T : Control
         {
             return (T)panel.Controls[row].Controls[0];
@@ -69,9 +88,9 @@ namespace PelbeVex.Tests.Sequences
             Assert.Same(added, selected);
             Assert.Same(ic, On<IntervalControl>(editor.Intervals, 1));
             Assert.Equal("simpletranslate: 2 - 8 s, row 1", editor.Status.Text);
-            editor.PixelsPerSecond.Value = 50;
-            Assert.Equal(100, ic.Left);
-            Assert.Equal(300, ic.Width);
+            editor.PixelsPerSecond.Value = 20;
+            Assert.Equal(40, ic.Left);
+            Assert.Equal(120, ic.Width);
             Assert.Equal(new Size(editor.Intervals.PanelWidth, 625), editor.Intervals.AutoScrollMinSize);
             Form window = new Form();
             editor.Dock = DockStyle.Fill;
@@ -80,7 +99,7 @@ namespace PelbeVex.Tests.Sequences
             editor.Intervals.AutoScrollPosition = new Point(500, 0);
             typeof(ScrollableControl).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(editor.Intervals, new object[] { new ScrollEventArgs(ScrollEventType.EndScroll, 500) });
-            Assert.Equal(10f, editor.TimeLine.TimePosition);
+            Assert.Equal(25f, editor.TimeLine.TimePosition);
             Assert.Equal(-500, editor.Events.AutoScrollPosition.X);
             window.Close();
         }
@@ -109,6 +128,61 @@ namespace PelbeVex.Tests.Sequences
 
             Assert.Equal(3f, ((Event)added.Animator).Time);
             Assert.Equal("setcamera: 3 s, row 0", editor.Status.Text);
+        }
+
+        [Fact]
+        public void EventPressedInTheWindowStaysUnderTheRulerAndIsDraggedToItsTime()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            Form window = Shown(editor);
+            AnimatorController added = editor.AddAnimator("setcamera");
+            EventControl ec = On<EventControl>(editor.Events, 0);
+            Mouse(ec, "Down", 5, 5);
+            Mouse(ec, "Move", 75, 5);
+            Mouse(ec, "Up", 75, 5);
+            editor.SequenceName.Focus();
+
+            // Pressed and dragged as the window system sends it: to where the ruler shows 7 s.
+            Message(ec, 0x201, 2);
+            Point ruler = editor.TimeLine.PointToScreen(new Point((int)((7 - editor.TimeLine.TimePosition) * 25), 0));
+            Message(ec, 0x200, ec.PointToClient(ruler).X);
+            Message(ec, 0x202, ec.PointToClient(ruler).X);
+            window.Close();
+
+            Assert.Equal(7f, ((Event)added.Animator).Time);
+        }
+
+        [Fact]
+        public void RefusedNameShowsItsMessageInTheWindow()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            Form window = Shown(editor);
+            editor.Rename("main");
+            Rectangle shown = Rectangle.Intersect(editor.Status.Bounds, editor.Status.Parent.ClientRectangle);
+            window.Close();
+
+            Assert.Equal("There is already a sequence named main.", editor.Status.Text);
+            Assert.True(shown.Width >= editor.Status.PreferredWidth && shown.Height >= editor.Status.PreferredHeight);
+        }
+
+        [Fact]
+        public void RulerDrawsTicksAtEveryScaleTheBoxAccepts()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            for (decimal scale = editor.PixelsPerSecond.Minimum; scale <= editor.PixelsPerSecond.Maximum; scale++)
+            {
+                editor.PixelsPerSecond.Value = editor.PixelsPerSecond.Minimum;
+                editor.PixelsPerSecond.Value = scale;
+                Bitmap bitmap = new Bitmap(editor.TimeLine.Width, editor.TimeLine.Height);
+                editor.TimeLine.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                bool tick = false;
+                for (int x = 0; x < bitmap.Width; x++)
+                    tick |= bitmap.GetPixel(x, bitmap.Height - 2).ToArgb() != Color.Black.ToArgb();
+                Assert.True(tick, scale + " px/s");
+            }
         }
 
         [Fact]

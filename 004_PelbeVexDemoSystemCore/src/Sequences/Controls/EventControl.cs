@@ -17,6 +17,8 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
         public EventControl(AnimatorController animCtrl)
         {
             Height = SIZE_HEIGHT;
+            // Not focused by a click, so its auto-scrolling panel doesn't scroll it into view.
+            SetStyle(ControlStyles.Selectable, false);
             animatorController = animCtrl;
         }
 
