@@ -51,7 +51,7 @@ namespace PelbeVex.Tests.Editor
             return (T)parent.Controls.Find(name, true)[0];
         }
 
-        private static void Leave(Control control)
+        internal static void Leave(Control control)
         {
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }

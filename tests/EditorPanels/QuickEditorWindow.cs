@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
@@ -31,6 +32,24 @@ namespace PelbeVex.Tests.EditorPanels
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        // Hands the next modal window (a message box or a file dialog) to the action once it shows.
+        public static void OnModal(Action<Form> action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form window in Application.OpenForms)
+                    if (window.Modal)
+                    {
+                        timer.Dispose();
+                        action(window);
+                        return;
+                    }
+            };
+            timer.Start();
         }
     }
 }

@@ -71,11 +71,19 @@ namespace PelbeVex.DemoSystem.Core.Editors
         private void tbElementName_Leave(object sender, EventArgs e)
         {
             // Empty text is ignored, so clearing the box keeps the current name. The rename goes
-            // through the factory for the element's family.
+            // through the factory for the element's family; a name in use is refused.
             if (tbElementName.Text != String.Empty)
             {
                 IElementFactory er = ElementFactoriesManager.Instance().GetFactory(elementController.Element.ElementFamily);
-                er.ChangeName(elementController.Element, tbElementName.Text);
+                try
+                {
+                    er.ChangeName(elementController.Element, tbElementName.Text);
+                }
+                catch (ElementsRepository.ElementAlreadyExistException exc)
+                {
+                    MessageBox.Show(this, exc.Message, "Rename element");
+                    tbElementName.Text = elementController.Element.Id;
+                }
             }
         }
 

@@ -29,13 +29,22 @@ namespace PelbeVex.DemoSystem.Core.Elements
             get { return elmFamily; }
         }
         /// <summary>
-        /// Observers receive the old name and can read the new one from Id.
+        /// Observers receive the old name and can read the new one from Id. A name an observer
+        /// refuses (one in use) leaves the element with its old name.
         /// </summary>
         protected void SetElementName(string newName)
         {
             string oldName = id;
             id = newName;
-            if (ElementNameChange != null) ElementNameChange(oldName);
+            try
+            {
+                if (ElementNameChange != null) ElementNameChange(oldName);
+            }
+            catch
+            {
+                id = oldName;
+                throw;
+            }
         }
 
         public event ElementNameEventHandler ElementNameChange;

@@ -121,9 +121,11 @@ namespace PelbeVex.DemoSystem.Core.Repositories
 
         void newElement_ElementNameChange(string oldName)
         {
-            // Moves the entry from the old key to the element's new Id; if the new Id is already
-            // taken, Add throws after the old entry has been removed.
+            // Moves the entry from the old key to the element's new Id; a new Id already taken is
+            // refused before anything is moved.
             Element e = this.elements[oldName];
+            if (e.Id != oldName && elements.ContainsKey(e.Id))
+                throw new ElementAlreadyExistException(e.Id);
             elements.Remove(oldName);
             elements.Add(e.Id, e);
 

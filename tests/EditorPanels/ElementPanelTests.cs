@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.DemoSystem.Core.Elements.Demo;
+using PelbeVex.DemoSystem.Core.Elements.Resources;
+using PelbeVex.DemoSystem.Core.Elements.Scene;
+using PelbeVex.QuickEditor;
+using Xunit;
+
+namespace PelbeVex.Tests.EditorPanels
+{
+    public class ElementPanelTests
+    {
+        private static MainForm Window
+        {
+            get { return QuickEditorWindow.Form; }
+        }
+
+        private static EditorPanel OpenNew(string tag, string name)
+        {
+            return QuickEditorWindow.Open(Window.NewElement(tag, name));
+        }
+
+        [Fact]
+        public void RenameToANameInUseIsRefusedAndTheElementKeepsItsName()
+        {
+            Window.NewElement("camera", "taken");
+            EditorPanel panel = OpenNew("light", "keeper");
+            TextBox name = QuickEditorWindow.Find<TextBox>(panel, "tbElementName");
+            name.Text = "taken";
+            string refused = null;
+            QuickEditorWindow.OnModal(delegate(Form box) { refused = box.Text; box.Close(); });
+            PelbeVex.Tests.Editor.EditorTests.Leave(name);
+
+            Assert.Equal("Rename element", refused);
+            Assert.Equal("keeper", name.Text);
+            Assert.Same(panel.ElementController.Element, Window.Project.Elements.GetElement("keeper"));
+            Assert.IsType<CameraElement>(Window.Project.Elements.GetElement("taken"));
+        }
+    }
+}
