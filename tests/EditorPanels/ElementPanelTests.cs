@@ -24,6 +24,12 @@ namespace PelbeVex.Tests.EditorPanels
             return QuickEditorWindow.Open(Window.NewElement(tag, name));
         }
 
+        private static void Update(EditorPanel panel, string xml)
+        {
+            QuickEditorWindow.Find<RichTextBox>(panel, "rtbElement").Text = xml;
+            QuickEditorWindow.Find<Button>(panel, "btnUpdate").PerformClick();
+        }
+
         [Fact]
         public void RenameToANameInUseIsRefusedAndTheElementKeepsItsName()
         {
@@ -39,6 +45,27 @@ namespace PelbeVex.Tests.EditorPanels
             Assert.Equal("keeper", name.Text);
             Assert.Same(panel.ElementController.Element, Window.Project.Elements.GetElement("keeper"));
             Assert.IsType<CameraElement>(Window.Project.Elements.GetElement("taken"));
+        }
+
+        [Fact]
+        public void GenericPanelLinksATypedReferenceAndShowsTextValuesWhole()
+        {
+            Update(OpenNew("timeprovider", "clock"), "<timeprovider id=\"clock\"><parent>timeprovider1</parent></timeprovider>");
+            EditorPanel reopened = Window.OpenElement("clock");
+
+            Assert.Contains("<parent>timeprovider1</parent>", QuickEditorWindow.Find<RichTextBox>(reopened, "rtbElement").Text);
+            Assert.Same(Window.Project.Elements.GetElement("timeprovider1"), ((TimeProviderElement)reopened.ElementController.Element).ParentElement.Element);
+        }
+
+        [Fact]
+        public void GenericPanelLeavesTheElementAsItWasAfterAReportedMistake()
+        {
+            EditorPanel panel = OpenNew("material", "varnish");
+            string before = panel.ElementController.SerializeElement();
+            QuickEditorWindow.OnModal(delegate(Form box) { box.Close(); });
+            Update(panel, "<material id=\"varnish\"></material>");
+
+            Assert.Equal(before, panel.ElementController.SerializeElement());
         }
     }
 }

@@ -25,11 +25,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.Element
             // Serialize the element
             string xml = ef.Serialize(elementController.Element);
             
-            // Pretty Print
-            xml = xml.Replace(">", "#@#\n");
-            // Every ">" ends up followed by a newline, so "<a><b/></a>" becomes
-            // "<a>\n<b/>\n</a>\n". This includes any ">" inside text or attribute values.
-            xml = xml.Replace("#@#", ">");
+            // Pretty Print: a line break between tags, none inside a text value, so "<a><b>x</b></a>"
+            // becomes "<a>\n<b>x</b>\n</a>".
+            xml = xml.Replace("><", ">\n<");
 
             // Load the element into the text box
             this.rtbElement.Text = xml;            
@@ -55,19 +53,27 @@ namespace PelbeVex.DemoSystem.Core.Editors.Element
             catch (Exception exc)
             {
                 MessageBox.Show("Xml Parsing Error: " + exc.Message);
+                return;
             }
 
+            // The values before Update, put back after a mistake
+            XmlDocument before = new XmlDocument();
+            before.LoadXml(ef.Serialize(elementController.Element));
 
             // Try to load the values into the element
             try
             {
                 // LoadValues receives the first node of the document, so the text needs to start
-                // with the element itself rather than a declaration or comment.
+                // with the element itself rather than a declaration or comment. Element references
+                // are linked after the values are loaded, as loading a project does.
                 ef.LoadValues(elementController.Element, xmlDoc.FirstChild);
+                elementController.Element.LinkElements(elementRepository);
             }
             catch (Exception exc)
             {
                 MessageBox.Show("Value Loading Error: " + exc.Message);
+                ef.LoadValues(elementController.Element, before.FirstChild);
+                elementController.Element.LinkElements(elementRepository);
             }
             
             
