@@ -67,5 +67,18 @@ namespace PelbeVex.Tests.EditorPanels
 
             Assert.Equal(before, panel.ElementController.SerializeElement());
         }
+
+        [Fact]
+        public void PropertyGridMakesAnAbsentValuePresent()
+        {
+            LightElement light = (LightElement)Window.NewElement("light", "dimmer").Element;
+            GridItem item = Window.Controls.OfType<PropertyGrid>().First().SelectedGridItem.Parent.GridItems["PowerScale"];
+            object changed = null;
+            light.PowerScale.Change += delegate(object value) { changed = value; };
+            item.PropertyDescriptor.Converter.ConvertFromString((ITypeDescriptorContext)item, "2");
+
+            Assert.True(light.PowerScale.IsPresent);
+            Assert.Equal(2f, changed);
+        }
     }
 }

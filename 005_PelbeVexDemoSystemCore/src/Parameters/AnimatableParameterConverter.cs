@@ -33,6 +33,8 @@ namespace PelbeVex.DemoSystem.Core.Parameters {
                 PropertyInfo Info = context.Instance.GetType().GetProperty(context.PropertyDescriptor.Name);
                 AnimatableParameter p = (AnimatableParameter) Info.GetValue(context.Instance,null);
                 p.Parse((string)value);
+                // Set marks a value that was absent present, and tells the listeners.
+                p.Set(p.Get());
                 return p;
             }
             return base.ConvertFrom(context, culture, value);
