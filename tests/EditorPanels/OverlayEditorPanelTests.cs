@@ -3,8 +3,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using Math3D;
 using PelbeVex.DemoSystem.Core.Editors;
 using PelbeVex.DemoSystem.Core.Editors.Overlay;
+using PelbeVex.DemoSystem.Core.Elements.Scene;
 using Xunit;
 
 namespace PelbeVex.Tests.EditorPanels
@@ -37,6 +39,22 @@ namespace PelbeVex.Tests.EditorPanels
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void ReopenedOverlayPanelPlacesThePictureFromTheStoredCornersAndStoresTheCentre()
+        {
+            OverlayElementController overlay = (OverlayElementController)QuickEditorWindow.New("overlay");
+            OverlayElement element = (OverlayElement)overlay.Element;
+            element.BottomRightCoord.Set(new Vector2(0f, 0f));
+            EditorPanel panel = QuickEditorWindow.Open(overlay);
+            QuickEditorWindow.Find<Button>(panel, "btnMM").PerformClick();
+            panel.FindForm().Dispose();
+
+            Vector2 topLeft = (Vector2)element.TopLeftCoord.Get(), bottomRight = (Vector2)element.BottomRightCoord.Get();
+            Assert.Equal(-0.5f, topLeft.x, 1);
+            Assert.Equal(0.5f, topLeft.y, 1);
+            Assert.Equal(0.5f, bottomRight.x, 1);
         }
     }
 }

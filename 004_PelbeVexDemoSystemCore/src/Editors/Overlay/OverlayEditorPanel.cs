@@ -48,11 +48,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
 
         private void LoadOverlayInfo(string fileName, PelbeVex.DemoSystem.Core.Elements.Scene.OverlayElement elm)
         {
-            // The image path is relative to the working directory. Any failure (missing file, bad
-            // coordinates) is swallowed and leaves the preview as it was.
+            // The image path is relative to the working directory. The picture is placed from the
+            // stored corners first; any failure (missing file, bad coordinates) is swallowed.
             try
             {
-                this.screenCoordPanel1.picOverlay.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("..", "Media", "overlays", tbOverlayFile.Text));
                 Vector2 pt1 = (Vector2)elm.TopLeftCoord.Get();
                 Vector2 pt2 = (Vector2)elm.BottomRightCoord.Get();
 
@@ -60,6 +59,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
                 this.screenCoordPanel1.picOverlay.Top = TransformCoord(pt1.y, "height");
                 this.screenCoordPanel1.picOverlay.Width = TransformCoord(pt2.x, "width") - TransformCoord(pt1.x, "width");
                 this.screenCoordPanel1.picOverlay.Height = TransformCoord(pt2.y, "height") - TransformCoord(pt1.y, "height");
+                this.screenCoordPanel1.picOverlay.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("..", "Media", "overlays", tbOverlayFile.Text));
             }
             catch (System.Exception)
             {
@@ -140,7 +140,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
             // to a pixel toward the top left.
             this.screenCoordPanel1.picOverlay.Top = (this.screenCoordPanel1.Height / 2) - (this.screenCoordPanel1.picOverlay.Height / 2);
             this.screenCoordPanel1.picOverlay.Left = (this.screenCoordPanel1.Width / 2) - (this.screenCoordPanel1.picOverlay.Width / 2);
-        
+            SaveProp();
             this.screenCoordPanel1.SetPoint();
         }
 
