@@ -80,5 +80,23 @@ namespace PelbeVex.Tests.EditorPanels
             Assert.True(light.PowerScale.IsPresent);
             Assert.Equal(2f, changed);
         }
+
+        [Fact]
+        public void MeshPanelSelectWritesTheChosenFileNameToTheMesh()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "robot.mesh");
+            File.WriteAllText(file, "");
+            EditorPanel panel = OpenNew("mesh", "walker");
+            QuickEditorWindow.OnModal(delegate(Form dialog)
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.AcceptButton.PerformClick();
+            });
+            QuickEditorWindow.Find<Button>(panel, "btSelect").PerformClick();
+            File.Delete(file);
+
+            Assert.Equal("robot.mesh", ((MeshElement)panel.ElementController.Element).FileName.Get());
+            Assert.Equal("robot.mesh", QuickEditorWindow.Find<TextBox>(panel, "tbMeshFile").Text);
+        }
     }
 }

@@ -103,6 +103,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
             this.btSelect.TabIndex = 1;
             this.btSelect.Text = "Select";
             this.btSelect.UseVisualStyleBackColor = true;
+            this.btSelect.Click += new System.EventHandler(this.btSelect_Click);
             // 
             // tbMeshFile
             // 

@@ -59,6 +59,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
             currMesh = mp.Get();
 
             lstSubMeshes.Items.Clear();
+            lstAnimations.Items.Clear();
 
             int count = 0;
             SubMeshIteratorWrap sIter = currMesh.GetSubMeshIterator();
@@ -96,6 +97,21 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
             Root.GetSingleton().DestroySceneManager(tSceneManager);
         }
 
+        /// <summary>
+        /// Writes the chosen .mesh file to the element, by its file name only as the parameter
+        /// holds it, and shows the mesh again.
+        /// </summary>
+        private void btSelect_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Mesh files (*.mesh)|*.mesh";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                ((MeshElement)elementController.Element).FileName.Set(System.IO.Path.GetFileName(dialog.FileName));
+                LoadElementController();
+            }
+        }
+
         private void previewControl_UserClick(bool[] keyFlags)
         {
             lastKeyFlags = keyFlags;
@@ -104,8 +120,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh
 
         private void lstAnimations_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // SelectedItem is null when the selection is cleared, so this throws then.
-            lastAnimationName = lstAnimations.SelectedItem.ToString();
+            // SelectedItem is null when the list is cleared for another mesh.
+            lastAnimationName = lstAnimations.SelectedItem == null ? "" : lstAnimations.SelectedItem.ToString();
             SendMessage();
         }
 
