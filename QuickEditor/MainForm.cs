@@ -231,6 +231,8 @@ namespace PelbeVex.QuickEditor
             {
                 factory = EditorPanelFactoriesManager.Instance().GetFactory("element");
             }
+            // The panels need the preview's Ogre root (bounding boxes, sub-meshes).
+            StartPreview();
             EditorPanel panel = factory.CreatePanel(controller, project.Controllers, project.Elements);
             Form window = new Form();
             window.Text = controller.ElementType + ": " + id;
@@ -242,13 +244,18 @@ namespace PelbeVex.QuickEditor
             return panel;
         }
 
-        private void ShowPreview()
+        private void StartPreview()
         {
             if (!previewStarted)
             {
                 previewStarted = true;
                 OgreManager.Instance().InitializePreviewService();
             }
+        }
+
+        private void ShowPreview()
+        {
+            StartPreview();
             Control previewControl = OgreManager.Instance().GetPreviewControl();
             if (previewControl.Parent == null)
             {

@@ -3,7 +3,7 @@
 // MaterialManager.Create plus those named in the *.material scripts of the FileSystem resource
 // locations, read when the groups are initialised (material / technique / pass / texture_unit /
 // texture lines only). A mesh of any name is a unit cube with one sub-mesh; CreatePlane makes a
-// plane of the given size.
+// plane of the given size; remove forgets a resource.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -164,6 +164,8 @@ namespace OgreDotNet
             resources.TryGetValue(name, out r);
             return new ResourcePtr(r);
         }
+
+        public void remove(string name) { resources.Remove(name); }
     }
 
     public class TextureUnitState

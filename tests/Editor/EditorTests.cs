@@ -36,6 +36,9 @@ namespace PelbeVex.Tests.Editor
                 {
                     form = new MainForm(null);
                     form.Show();
+                    // Opening a panel starts QuickEditor's preview; the tests run without its loop.
+                    form.OpenElement("timeprovider1").FindForm().Close();
+                    PelbeVex.Tests.EditorPanels.QuickEditorWindow.EndPreview();
                 }
                 return form;
             }

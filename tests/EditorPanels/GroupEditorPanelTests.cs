@@ -37,13 +37,14 @@ namespace PelbeVex.Tests.EditorPanels
         }
 
         [Fact]
-        public void ElementTakenOutOfTheGroupLeavesThePreviewAtTheNextRefresh()
+        public void ElementTakenOutOfTheGroupLeavesThePreviewAtTheNextRefreshNotTheNextFrame()
         {
             Root root = new Root();
             SceneManager scene = root.CreateSceneManager(SceneManagerType.ST_GENERIC, "GroupPreviewTest");
             scene.CreateCamera("DemoStudio_DefaultCamera");
             ElementController group = QuickEditorWindow.New("group");
-            MovableElement kept = (MovableElement)QuickEditorWindow.New("light").Element;
+            QuickEditorWindow.New("material");
+            MovableElement kept = (MovableElement)QuickEditorWindow.New("plane").Element;
             MovableElement taken = (MovableElement)QuickEditorWindow.New("light").Element;
             kept.ParentGroupElement.Element = group.Element;
             taken.ParentGroupElement.Element = group.Element;
@@ -58,6 +59,10 @@ namespace PelbeVex.Tests.EditorPanels
             preview.ProcessMessage(refresh, 0);
             Assert.True(scene.HasSceneNode(taken.Id));
             taken.ParentGroupElement.Element = null;
+            // The service hands the live message over again on the next frame.
+            preview.ProcessMessage(refresh, 0);
+            Assert.True(scene.HasSceneNode(taken.Id));
+            refresh.Refresh = true;
             preview.ProcessMessage(refresh, 0);
 
             Assert.False(scene.HasSceneNode(taken.Id));

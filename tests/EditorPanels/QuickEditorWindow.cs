@@ -1,6 +1,9 @@
+using System.Threading;
 using System.Windows.Forms;
+using OgreDotNet;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.DemoSystem.Core.Ogre;
 using PelbeVex.QuickEditor;
 
 namespace PelbeVex.Tests.EditorPanels
@@ -26,6 +29,15 @@ namespace PelbeVex.Tests.EditorPanels
         public static EditorPanel Open(ElementController controller)
         {
             return Form.OpenElement(controller.Id);
+        }
+
+        // Ends the preview that opening a panel started, once its render loop runs (one ended
+        // before it starts runs on), so that none of its frames runs into another test.
+        public static void EndPreview()
+        {
+            for (int i = 0; i < 500 && Root.GetSingleton().GetNextFrameNumber() < 2; i++)
+                Thread.Sleep(10);
+            Manager.Instance().DestroyPreviewService();
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

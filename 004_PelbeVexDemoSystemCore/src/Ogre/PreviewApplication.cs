@@ -73,9 +73,6 @@ namespace PelbeVex.DemoSystem.Core.Ogre
                 // start infinite rendering
                 while (continueRendering)
                 {
-                    // Pumps Windows messages inside the loop so the form stays responsive and
-                    // Shutdown can be called from a UI event to end it.
-                    Application.DoEvents();
                     UpdateDebugOverlay();
                     hiresTimer.Stop();
                     AnimateScene((float)hiresTimer.Duration);

@@ -112,8 +112,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 			PelbeVex.DemoSystem.Core.Editors.Group.Messages.BaseMessage message =
 				(PelbeVex.DemoSystem.Core.Editors.Group.Messages.BaseMessage) previewMessage;
 
-			// The group and camera are stored on every message. Only a message with Refresh set
-			// rebuilds the scene.
+			// The group and camera are stored on every message. A message with Refresh set
+			// rebuilds the scene once, though the service hands it over on every frame.
 			this.group = message.Group;
 			this.cameraPosition = message.CameraPosition;
 
@@ -125,6 +125,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Group
 					this.destroyContext();
 				}
 				this.createContext();
+				message.Refresh = false;
 			}
 		}
 	}

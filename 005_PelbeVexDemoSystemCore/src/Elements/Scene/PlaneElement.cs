@@ -89,13 +89,14 @@ namespace PelbeVex.DemoSystem.Core.Elements.Scene
 		}
 
 		/// <summary>
-		/// Only the entity is destroyed; the mesh created under ogreMeshName stays registered with
-		/// the MeshManager.
+		/// The entity is destroyed and the mesh made under ogreMeshName freed, so the plane can be
+		/// initialized again.
 		/// </summary>
 		protected override void destroyMovableElement(OgreDotNet.Root OgreRoot, OgreDotNet.SceneManager OgreSceneMgr)
 		{
 			this.OgreNode.DetachObject(ogreEntity);
 			OgreSceneMgr.DestroyEntity(ogreEntity);
+			OgreDotNet.MeshManager.GetSingleton().remove(ogreMeshName);
 		}
 
 		public override OgreDotNet.AxisAlignedBox GetBoundingBox()

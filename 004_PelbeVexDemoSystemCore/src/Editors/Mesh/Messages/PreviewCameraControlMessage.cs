@@ -9,7 +9,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh.Messages
         /// </summary>
         String animationName = "";
         /// <summary>
-        /// Passed through as given by the preview control; null until a sender assigns it.
+        /// A copy of the preview control's flags as they were when set; null until a sender
+        /// assigns it.
         /// </summary>
         bool[] keyFlags;
 
@@ -25,7 +26,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Mesh.Messages
         public bool[] KeyFlags
         {
             get { return keyFlags; }
-            set { keyFlags = value; }
+            set { keyFlags = (bool[])value.Clone(); }
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay.Messages
         public bool[] KeyFlags
         {
             get { return keyFlags; }
-            set { keyFlags = value; }
+            set { keyFlags = (bool[])value.Clone(); }
         }
         #endregion
 

@@ -92,7 +92,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim.Messages
         /// </summary>
         public bool[] KeyFlags
         {
-            set{this.keyFlags = value;}
+            set{this.keyFlags = (bool[])value.Clone();}
             get{return keyFlags;}
         }
 

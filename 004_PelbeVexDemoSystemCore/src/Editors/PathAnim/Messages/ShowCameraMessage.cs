@@ -25,7 +25,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim.Messages
 
         public bool[] KeyFlags
         {
-            set { this.keyFlags = value; }
+            set { this.keyFlags = (bool[])value.Clone(); }
             get { return keyFlags; }
         }
     }
