@@ -1,7 +1,10 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
+using OgreDotNet;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.DemoSystem.Core.Ogre;
 using PelbeVex.QuickEditor;
 
 namespace PelbeVex.Tests.EditorPanels
@@ -29,6 +32,15 @@ namespace PelbeVex.Tests.EditorPanels
             return Form.OpenElement(controller.Id);
         }
 
+        // Ends the preview that opening a panel started, once its render loop runs (one ended
+        // before it starts runs on), so that none of its frames runs into another test.
+        public static void EndPreview()
+        {
+            for (int i = 0; i < 500 && Root.GetSingleton().GetNextFrameNumber() < 2; i++)
+                Thread.Sleep(10);
+            Manager.Instance().DestroyPreviewService();
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
@@ -37,7 +49,7 @@ namespace PelbeVex.Tests.EditorPanels
         // Hands the next modal window (a message box or a file dialog) to the action once it shows.
         public static void OnModal(Action<Form> action)
         {
-            Timer timer = new Timer();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
