@@ -89,7 +89,12 @@ namespace PelbeVex.Tests.EditorPanels
             EditorPanel panel = OpenNew("mesh", "walker");
             QuickEditorWindow.OnModal(delegate(Form dialog)
             {
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                // Mono's dialog refuses any name while it stands in a missing folder (~/Desktop on a new
+                // machine), so it goes to the file's folder first.
+                ComboBox name = dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = Path.GetTempPath();
+                dialog.AcceptButton.PerformClick();
+                name.Text = file;
                 dialog.AcceptButton.PerformClick();
             });
             QuickEditorWindow.Find<Button>(panel, "btSelect").PerformClick();
