@@ -20,6 +20,7 @@ using PelbeVex.DemoSystem.Core.Services;
 using PelbeVex.DemoSystem.Serialization;
 using PelbeVex.QuickEditor;
 using Xunit;
+using static PelbeVex.Tests.EditorPanels.QuickEditorWindow;
 
 namespace PelbeVex.Tests.Editor
 {
@@ -47,11 +48,6 @@ namespace PelbeVex.Tests.Editor
         private static string TempFile()
         {
             return Path.Combine(Path.GetTempPath(), "quickeditor_" + Guid.NewGuid().ToString("N") + ".xml");
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         internal static void Leave(Control control)
