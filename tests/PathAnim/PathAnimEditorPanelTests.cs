@@ -6,6 +6,7 @@ using Math3D;
 using OgreDotNet;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.DemoSystem.Core.Editors.GenericControls;
 using PelbeVex.DemoSystem.Core.Editors.PathAnim;
 using PelbeVex.DemoSystem.Core.Elements.Demo;
 using PelbeVex.DemoSystem.Core.Managers;
@@ -214,10 +215,10 @@ namespace PelbeVex.Tests.PathAnim
                 ThreadMessage show = queue.Peek(), loop = queue.Peek();
                 Raise(play, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Raise(Find<PictureBox>("btnStop"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                Find<PelbeVex.DemoSystem.Core.Editors.GenericControls.PlayerControl>("playerControl").Time = 1.5f;
+                Find<PlayerControl>("playerControl").Time = 1.5f;
                 Assert.Equal("PathAnimEditor_ShowCameraControl 0", Describe(show));
                 Assert.Equal("LoopPlay 0", Describe(loop));
-                Assert.Equal("SetTime 0", Describe(queue.Peek()));
+                Assert.Equal("SetTime -1", Describe(queue.Peek()));
                 Assert.Equal("Stop 0", Describe(queue.Peek()));
                 ThreadMessage scrub = queue.Peek();
                 Assert.Equal("SetTime 1.5", Describe(scrub));
@@ -232,10 +233,58 @@ namespace PelbeVex.Tests.PathAnim
                 Assert.Equal(new Vector3(100, 40, 0), node.GetPosition());
                 preview.ProcessMessage((PreviewMessage)scrub, 0);
                 Assert.Equal(new Vector3(75, 30, 0), node.GetPosition());
-                // Rewind puts the path back at its first key frame.
-                Raise(Find<PictureBox>("btnRewind"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                preview.ProcessMessage((PreviewMessage)queue.Peek(), 0);
+            }
+            finally
+            {
+                typeof(Manager).GetField("ogrePreviewService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Instance(), null);
+            }
+        }
+
+        private void Press(string button)
+        {
+            Raise(Find<PictureBox>(button), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
+        // The last message queued, the one the preview service hands the live preview on each frame.
+        private static PreviewMessage Last(ThreadMessageQueue queue)
+        {
+            ThreadMessage m, last = null;
+            while ((m = queue.Peek()) != null)
+                last = m;
+            return (PreviewMessage)last;
+        }
+
+        [Fact]
+        public void DuringPlayTheSliderFollowsThePathPauseHoldsItAndRewindAndForwardStopAtItsEnds()
+        {
+            PathTo100And40();
+            ThreadMessageQueue queue = InstallQueue();
+            try
+            {
+                PlayerControl player = Find<PlayerControl>("playerControl");
+                SceneManager scene;
+                PreviewContext preview = Preview(out scene);
+                Press("btnPlay");
+                preview.ProcessMessage(Last(queue), 0.5f);
+                SceneNode node = scene.GetSceneNode("PathAnim_AnimCamera_Node" + path.Id);
+                for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.InRange(player.Time, 0.2f, 1f);
+                Assert.Null(queue.Peek());
+                Press("btnPlay");
+                preview.ProcessMessage(Last(queue), 0.5f);
+                Assert.Equal(new Vector3(25, 10, 0), node.GetPosition());
+
+                Press("btnPlay");
+                Press("btnRewind");
+                Assert.False(player.Playing);
+                preview.ProcessMessage(Last(queue), 0.5f);
                 Assert.Equal(new Vector3(0, 0, 0), node.GetPosition());
+                Press("btnPlay");
+                Press("btnForward");
+                Assert.False(player.Playing);
+                preview.ProcessMessage(Last(queue), 0.5f);
+                Assert.Equal(new Vector3(100, 40, 0), node.GetPosition());
             }
             finally
             {

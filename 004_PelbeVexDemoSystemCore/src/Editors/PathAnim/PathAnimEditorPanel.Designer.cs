@@ -50,6 +50,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.playerControl.PlayClick += new System.EventHandler(this.playerControl_PlayClick);
             this.playerControl.PauseClick += new System.EventHandler(this.playerControl_PauseClick);
             this.playerControl.StopClick += new System.EventHandler(this.playerControl_StopClick);
+            this.playerControl.RewindClick += new System.EventHandler(this.playerControl_RewindOrForwardClick);
+            this.playerControl.ForwardClick += new System.EventHandler(this.playerControl_RewindOrForwardClick);
             this.playerControl.ChangeTimePosition += new System.EventHandler(this.playerControl_ChangeTimePosition);
             // 
             // previewControl

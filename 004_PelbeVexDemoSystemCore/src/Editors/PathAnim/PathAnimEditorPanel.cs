@@ -31,11 +31,19 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         /// </summary>
         private BaseMessage lastMessage;
 
+        /// <summary>
+        /// Moves the slider with the path while the preview plays it by its own clock.
+        /// </summary>
+        private System.Windows.Forms.Timer playTimer = new System.Windows.Forms.Timer();
+        private DateTime lastTick;
+
         public PathAnimEditorPanel() : base()
         {
             InitializeComponent();
 
             lastKeyFlags = previewControl.EmptyKeyFlags;
+            playTimer.Interval = 20;
+            playTimer.Tick += new EventHandler(playTimer_Tick);
         }
 
         public PathAnimElement PathAnim
@@ -100,6 +108,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
         private void trayectoryEditor_SelectedCamera(object source, int number, PelbeVex.DemoSystem.Core.Math.Point3D position)
         {
+            // The preview stops on the key frame and plays the path again from its start.
+            playerControl.Pause();
+            playerControl.Rewind();
             ShowCameraMessage msg = new ShowCameraMessage(ContextId, editorName);
             msg.CameraIndex = number;
             msg.KeyFlags = lastKeyFlags;
@@ -112,26 +123,65 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
         private void playerControl_PlayClick(object sender, EventArgs e)
         {
+            lastTick = DateTime.Now;
+            playTimer.Start();
             SendTrajectoryMessage(playerControl.Repeat ? PreviewTrajectoryMessage.PreviewTypes.LoopPlay
-                                                       : PreviewTrajectoryMessage.PreviewTypes.Play);
+                                                       : PreviewTrajectoryMessage.PreviewTypes.Play, playerControl.Time);
         }
 
         /// <summary>
-        /// Pausing holds the path at the slider's time.
+        /// Pausing holds the path where the preview has played it to (a negative time keeps its
+        /// pose), and the slider where it last followed it.
         /// </summary>
         private void playerControl_PauseClick(object sender, EventArgs e)
         {
-            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.SetTime);
+            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.SetTime, -1);
         }
 
+        /// <summary>
+        /// The preview builds the path again when it next plays it, from its start.
+        /// </summary>
         private void playerControl_StopClick(object sender, EventArgs e)
         {
-            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.Stop);
+            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.Stop, playerControl.Time);
+            playerControl.Rewind();
         }
 
+        /// <summary>
+        /// Rewind and Forward hold the path at its start or its end, so a playing path pauses there.
+        /// </summary>
+        private void playerControl_RewindOrForwardClick(object sender, EventArgs e)
+        {
+            playerControl.Pause();
+            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.SetTime, playerControl.Time);
+        }
+
+        /// <summary>
+        /// While the path plays, the slider only follows it.
+        /// </summary>
         private void playerControl_ChangeTimePosition(object sender, EventArgs e)
         {
-            SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.SetTime);
+            if (!playerControl.Playing)
+                SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes.SetTime, playerControl.Time);
+        }
+
+        /// <summary>
+        /// Moves the slider on by the time since the last tick; past the path's end it starts
+        /// again at the start, as the preview does.
+        /// </summary>
+        private void playTimer_Tick(object sender, EventArgs e)
+        {
+            if (!playerControl.Playing || IsDisposed)
+            {
+                playTimer.Stop();
+                return;
+            }
+            float time = playerControl.Time + (float)(DateTime.Now - lastTick).TotalSeconds;
+            lastTick = DateTime.Now;
+            if (time > playerControl.Duration)
+                playerControl.Rewind();
+            else
+                playerControl.Time = time;
         }
 
         private void previewControl_UserClick(bool[] keyFlags)
@@ -176,11 +226,11 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             PathAnim.Keyframes.Parse(doc.DocumentElement);
         }
 
-        private void SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes previewType)
+        private void SendTrajectoryMessage(PreviewTrajectoryMessage.PreviewTypes previewType, float time)
         {
             PreviewTrajectoryMessage msg = new PreviewTrajectoryMessage(ContextId, editorName);
             msg.PreviewType = previewType;
-            msg.Time = playerControl.Time;
+            msg.Time = time;
             msg.TrajectoryType = chkLookThrough.Checked ? PreviewTrajectoryMessage.TrajectoryTypes.Camera
                                                         : PreviewTrajectoryMessage.TrajectoryTypes.MoveableElement;
             msg.KeyFlags = lastKeyFlags;
