@@ -6,7 +6,8 @@
 //   frame <n> | <target> | camera <name> (x, y, z) | <type> <name> (x, y, z) | ...
 // listing every visible object of the camera's scene with its world position.
 // RenderTarget.WriteContentsToFile writes a blank PNG of the target's size, filled with the
-// first viewport's background colour.
+// first viewport's background colour. RenderTarget.Update(true) swaps the buffers as a display with
+// vertical sync does, at most 60 times a second.
 //
 // Starting: new Root(); then either Initialise(control) to bind a window to an existing Control,
 // Initialise(true, title) for a window of its own named by the title, or
@@ -19,6 +20,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Math3D;
 
@@ -218,7 +220,7 @@ namespace OgreDotNet
         private List<RenderTargetListenerDirector> listeners = new List<RenderTargetListenerDirector>();
         private bool active = true, autoUpdated = true;
         private Stopwatch clock = Stopwatch.StartNew();
-        private long lastTicks = -1;
+        private long lastTicks = -1, lastSwap = -1;
         private float lastFPS, averageFPS, bestFPS, worstFPS = 999f;
         private long frames, triangles;
 
@@ -305,10 +307,18 @@ namespace OgreDotNet
             lastTicks = now;
         }
 
-        // Renders now, whether or not the target is auto-updated.
+        // Renders now, whether or not the target is auto-updated. Swapping the buffers shows the
+        // frame as a display with vertical sync does: no sooner than a sixtieth of a second after
+        // the last one.
         public void Update(bool swapBuffers)
         {
             Render(root == null ? 0 : root.GetNextFrameNumber());
+            if (!swapBuffers)
+                return;
+            long wait = lastSwap + Stopwatch.Frequency / 60 - clock.ElapsedTicks;
+            if (lastSwap >= 0 && wait > 0)
+                Thread.Sleep((int)((wait * 1000 + Stopwatch.Frequency - 1) / Stopwatch.Frequency));
+            lastSwap = clock.ElapsedTicks;
         }
 
         public void WriteContentsToFile(string filename)
