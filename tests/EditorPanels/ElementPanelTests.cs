@@ -103,5 +103,19 @@ namespace PelbeVex.Tests.EditorPanels
             Assert.Equal("robot.mesh", ((MeshElement)panel.ElementController.Element).FileName.Get());
             Assert.Equal("robot.mesh", QuickEditorWindow.Find<TextBox>(panel, "tbMeshFile").Text);
         }
+
+        // Under Mono the panels scale by a font wider than the designer's.
+        [Fact]
+        public void CameraPadButtonsAndPositionBoxesLieWithinTheirControlsInTheMeshAndPathPanels()
+        {
+            Window.NewElement("camera", "padcam");
+            EditorPanel path = OpenNew("pathanim", "padpath");
+            foreach (Control box in new Control[] { QuickEditorWindow.Find<Control>(OpenNew("mesh", "padmesh"), "previewControl"),
+                                                    QuickEditorWindow.Find<Control>(path, "previewControl"),
+                                                    QuickEditorWindow.Find<Control>(path, "pParameter") })
+                foreach (Control c in box.Controls)
+                    if (c is Button || c is TextBox)
+                        Assert.True(box.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " in " + box.ClientRectangle);
+        }
     }
 }

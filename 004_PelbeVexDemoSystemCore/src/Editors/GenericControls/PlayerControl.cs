@@ -6,7 +6,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls{
 	///<summary>
 	///	This control represents the media player controls to play a given animation
 	///</summary>
-	public partial class PlayerControl : System.Windows.Forms.UserControl {
+	public partial class PlayerControl : NestedUserControl {
 		
 		#region Private Members
 

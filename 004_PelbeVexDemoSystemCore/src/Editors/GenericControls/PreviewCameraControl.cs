@@ -10,7 +10,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls
 	/// <summary>
 	/// User control to control the preview camera
 	/// </summary>
-	public class PreviewCameraControl : System.Windows.Forms.UserControl
+	public class PreviewCameraControl : NestedUserControl
 	{
 		/// <summary>
 		/// Provides keys flags
@@ -295,7 +295,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls
 			// 
 			this.btMoveFw.Location = new System.Drawing.Point(164, 36);
 			this.btMoveFw.Name = "btMoveFw";
-			this.btMoveFw.Size = new System.Drawing.Size(40, 18);
+			this.btMoveFw.Size = new System.Drawing.Size(40, 21);
 			this.btMoveFw.TabIndex = 10;
 			this.btMoveFw.Text = "/\\";
 			this.btMoveFw.UseVisualStyleBackColor = true;

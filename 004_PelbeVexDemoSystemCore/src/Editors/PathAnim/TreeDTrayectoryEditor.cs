@@ -12,7 +12,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
     /// <summary>
     /// Editor of a camera trajectory in three orthogonal views.
     /// </summary>
-    public class TreeDTrayectoryEditor : System.Windows.Forms.UserControl
+    public class TreeDTrayectoryEditor : GenericControls.NestedUserControl
     {
         /// <summary> 
         /// Required designer variable.
@@ -110,9 +110,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         private void _DBezierEditor_SizeChanged(object sender, System.EventArgs e)
         {
             this.SuspendLayout();
-            // Setting Height raises SizeChanged again. The nested pass finds Height already equal
-            // to Width, so it lays out once more and the recursion stops there.
-            this.Height = this.Width;
+            // The smaller side sets the square, so that a size scaled more in width than in height
+            // (Mono's font) stays within its room. Setting a side raises SizeChanged again. The
+            // nested pass finds the sides equal, so it lays out once more and the recursion stops.
+            if (this.Height < this.Width)
+                this.Width = this.Height;
+            else
+                this.Height = this.Width;
             bezierEditor3.Top = 0;
             bezierEditor3.Width = this.Width / 2 - this.marginEditor / 2;
             bezierEditor3.Height = bezierEditor3.Width;
