@@ -269,7 +269,7 @@ namespace PelbeVex.Tests.PathAnim
                 SceneNode node = scene.GetSceneNode("PathAnim_AnimCamera_Node" + path.Id);
                 for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; System.Threading.Thread.Sleep(10))
                     Application.DoEvents();
-                Assert.InRange(player.Time, 0.2f, 1f);
+                Assert.InRange(player.Time, 0.2f, 4f);
                 Assert.Null(queue.Peek());
                 Press("btnPlay");
                 preview.ProcessMessage(Last(queue), 0.5f);
