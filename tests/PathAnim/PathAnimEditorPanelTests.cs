@@ -209,12 +209,11 @@ namespace PelbeVex.Tests.PathAnim
             try
             {
                 Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Left, 0, 0);
-                PictureBox play = Find<PictureBox>("btnPlay");
                 Raise(Find<PictureBox>("btnRepeat"), "OnClick", EventArgs.Empty);
-                Raise(play, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Press("btnPlay");
                 ThreadMessage show = queue.Peek(), loop = queue.Peek();
-                Raise(play, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                Raise(Find<PictureBox>("btnStop"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Press("btnPlay");
+                Press("btnStop");
                 Find<PlayerControl>("playerControl").Time = 1.5f;
                 Assert.Equal("PathAnimEditor_ShowCameraControl 0", Describe(show));
                 Assert.Equal("LoopPlay 0", Describe(loop));
@@ -313,7 +312,7 @@ namespace PelbeVex.Tests.PathAnim
             ThreadMessageQueue queue = InstallQueue();
             try
             {
-                Raise(Find<PictureBox>("btnPlay"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Press("btnPlay");
                 Raise(Find<Button>("btMoveLeft"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 SceneManager scene;
                 PreviewContext preview = Preview(out scene);
