@@ -131,6 +131,20 @@ namespace PelbeVex.Tests.Editor
         }
 
         [Fact]
+        public void ControllerRenamedToANameInUseStaysUnderItsName()
+        {
+            MainForm.ScanAssemblies();
+            ElementControllerRepository controllers = new ElementControllerRepository();
+            IElementControllerFactory factory = ElementControllerFactoriesManager.Instance().GetFactory("camera");
+            ElementController kept = factory.CreateNewElementController("kept", new ElementsRepository(null), controllers);
+            factory.CreateNewElementController("taken", new ElementsRepository(null), controllers);
+
+            Assert.Throws<ElementControllerRepository.ElementControllerAlreadyExistException>(delegate { ElementFactoriesManager.Instance().GetFactory("camera").ChangeName(kept.Element, "taken"); });
+            Assert.Same(kept, controllers.GetElementController("kept"));
+            Assert.Equal("kept", kept.Element.Id);
+        }
+
+        [Fact]
         public void NewElementWithTheProposedNameIsRenamedThroughItsPanel()
         {
             Find<ComboBox>(Form, "cmbElementType").SelectedItem = "light";

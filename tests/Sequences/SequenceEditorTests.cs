@@ -8,6 +8,7 @@ using System.Xml;
 using PelbeVex.DemoSystem.Core.Animators;
 using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Elements;
+using PelbeVex.DemoSystem.Core.Repositories;
 using PelbeVex.DemoSystem.Core.Sequences.Controls;
 using PelbeVex.DemoSystem.Serialization;
 using PelbeVex.QuickEditor;
@@ -228,6 +229,50 @@ namespace PelbeVex.Tests.Sequences
             Assert.Equal("opening", project.Config.DemoConfig.MainSequence.SequenceId);
             Assert.Equal(2, project.Sequences.GetSequenceList().Length);
             Assert.Equal("There is already a sequence named main.", editor.Status.Text);
+        }
+
+        [Fact]
+        public void SequenceRenamedToANameInUseKeepsItsName()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            editor.NewSequence("intro");
+
+            Assert.Throws<SequenceControllerRepository.SequenceControllerAlreadyExistException>(delegate { editor.Sequence.RenameSequence("main"); });
+            Assert.Equal("intro", editor.Sequence.Id);
+            Assert.Same(editor.Sequence, project.Sequences.GetSequenceController("intro"));
+            Assert.Equal("main", project.Sequences.GetSequenceController("main").Id);
+        }
+
+        [Fact]
+        public void EventAddedWhenEveryRowHoldsOneSharesTheFirstRow()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            for (int i = 0; i < 25; i++)
+                editor.AddAnimator("setcamera");
+            AnimatorController added = editor.AddAnimator("setcamera");
+
+            Assert.Equal(0, added.Row);
+            Assert.Same(added, ((EventControl)editor.Events.Controls[0].Controls[1]).AnimatorController);
+        }
+
+        [Fact]
+        public void RemovedSelectedIntervalOrEventIsNoLongerSelected()
+        {
+            Project project;
+            SequenceEditor editor = Editor(out project);
+            editor.AddAnimator("simpletranslate");
+            editor.AddAnimator("setcamera");
+            IntervalControl ic = On<IntervalControl>(editor.Intervals, 0);
+            EventControl ec = On<EventControl>(editor.Events, 0);
+
+            Mouse(ic, "Down", 50, 5);
+            editor.Intervals.RemoveIntervalControl(ic);
+            Assert.Null(editor.Intervals.SelectedIntervalControl);
+            Mouse(ec, "Down", 5, 5);
+            editor.Events.RemoveEventControl(ec);
+            Assert.Null(editor.Events.SelectedEventControl);
         }
 
         [Fact]

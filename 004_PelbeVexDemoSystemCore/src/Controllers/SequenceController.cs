@@ -302,12 +302,20 @@ namespace PelbeVex.DemoSystem.Core.Controllers
         public void RenameSequence(string newName)
         {
             // The id changes before the event fires, so handlers see the new Id and receive the
-            // old one as an argument.
+            // old one as an argument. A name a handler refuses (one in use) leaves the old id.
             string oldId = this.Id;
             this.sequenceId=newName;
             
             if (ChangeName != null){
-            	ChangeName(this, oldId);            
+            	try
+            	{
+            		ChangeName(this, oldId);
+            	}
+            	catch
+            	{
+            		this.sequenceId = oldId;
+            		throw;
+            	}
             }        	
         }
         

@@ -64,11 +64,14 @@ namespace PelbeVex.DemoSystem.Core.Repositories
 
         /// <summary>
         /// When this runs the controller is still stored under oldName while its Id already holds
-        /// the new name, so it is moved to the new key.
+        /// the new name, so it is moved to the new key; a new name already taken is refused before
+        /// anything is moved.
         /// </summary>
         void newElementController_ElementNameChange(string oldName)
         {
             ElementController ctrl = ElementControllers[oldName];
+            if (ctrl.Id != oldName && ElementControllers.ContainsKey(ctrl.Id))
+                throw new ElementControllerAlreadyExistException(ctrl.Id);
             ElementControllers.Remove(oldName);
             ElementControllers.Add(ctrl.Id, ctrl);
             if (RepositoryChanged != null)

@@ -97,11 +97,13 @@ namespace PelbeVex.DemoSystem.Core.Repositories
         }
 
         /// <summary>
-        /// This re-keys the entry on rename. If the new id is already a key, Add throws after the
-        /// old entry has been removed.
+        /// This re-keys the entry on rename. A new id that is already a key is refused before the
+        /// old entry is removed.
         /// </summary>
         private void newController_ChangeName(SequenceController sequence, string oldName)
 		{
+			if (sequence.Id != oldName && SequenceControllers.ContainsKey(sequence.Id))
+				throw new SequenceControllerAlreadyExistException(sequence.Id);
         	// Eliminar la secuencia anterior
 			SequenceControllers.Remove(oldName);
 			

@@ -67,6 +67,7 @@ namespace PelbeVex.DemoSystem.Core.Services
 
         public void RemoveAt(int index)
         {
+            this.panels[index].Detach(this);
             this.panels.RemoveAt(index);
         }
 

@@ -251,12 +251,14 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
 
 		/// <summary>
 		/// This method buscates in all the row panels the first 
-		/// it finds that doesn't contain any animation controller
+		/// it finds that doesn't contain any animation controller,
+		/// or, when every row holds one, the first holding the fewest
 		/// </summary>
 		/// <returns>The free row.</returns>
 		private int GetFreeRow()
 		{
 			int index = -1;
+			int fewest = int.MaxValue;
 			
 			for (int i=0; i < Controls.Count; i++) {
 				Control c = Controls[i];
@@ -264,9 +266,10 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
 				if (c is EventsRow) {
 					EventsRow er = c as EventsRow;
 					//	now look for possible out of duty rows
-					if (index == -1 && er.Controls.Count == 0)
+					if (er.Controls.Count < fewest)
 					{
 						index = i;
+						fewest = er.Controls.Count;
 					}
 				}
 			}
@@ -276,6 +279,8 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
 		public void RemoveEventControl(EventControl evnt){
 			EventsRow r = (EventsRow)evnt.Parent;
 			r.Controls.Remove(evnt);
+			if (selectedEventControl == evnt)
+				selectedEventControl = null;
 			evnt.Dispose ();
 		}
 		#endregion

@@ -437,6 +437,8 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
             // The interval's parent must be one of this panel's rows.
             IntervalsRow myIRow = (IntervalsRow)interval.Parent;
             myIRow.Controls.Remove(interval);
+            if (selectedIntervalControl == interval)
+                selectedIntervalControl = null;
             interval.Dispose();
         }
 

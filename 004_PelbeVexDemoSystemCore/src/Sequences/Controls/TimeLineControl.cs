@@ -105,6 +105,7 @@ namespace PelbeVex.DemoSystem.Core.Sequences.Controls
                 float time = stepLarge * (i + gridOffs);
                 e.Graphics.DrawString(PrintTime(time), font,Brushes.White, p1);
             }
+            font.Dispose();
 
         }
 
