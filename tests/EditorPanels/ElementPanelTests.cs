@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PelbeVex.DemoSystem.Core.Editors;
 using PelbeVex.DemoSystem.Core.Elements.Demo;
@@ -66,6 +67,18 @@ namespace PelbeVex.Tests.EditorPanels
             Update(panel, "<material id=\"varnish\"></material>");
 
             Assert.Equal(before, panel.ElementController.SerializeElement());
+        }
+
+        [Fact]
+        public void LightPanelKeepsAStoredTypeOutsideItsListWhenASwatchIsClicked()
+        {
+            LightElement light = (LightElement)Window.NewElement("light", "shouter").Element;
+            light.Type.Set("SPOT");
+            EditorPanel panel = Window.OpenElement("shouter");
+            QuickEditorWindow.OnModal(delegate(Form dialog) { dialog.Close(); });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(QuickEditorWindow.Find<Panel>(panel, "pDiffuseColor"), new object[] { EventArgs.Empty });
+
+            Assert.Equal("SPOT", light.Type.Get());
         }
 
         [Fact]

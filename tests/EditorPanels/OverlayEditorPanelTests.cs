@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Math3D;
 using PelbeVex.DemoSystem.Core.Editors;
@@ -39,6 +40,18 @@ namespace PelbeVex.Tests.EditorPanels
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void DraggingTheTopLeftMarkerOverThePictureMovesOnlyItsTopLeftCorner()
+        {
+            ScreenCoordPanel screen = new ScreenCoordPanel();
+            PictureBox picture = screen.picOverlay;
+            Rectangle before = picture.Bounds;
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(QuickEditorWindow.Find<Label>(screen, "lblTopLeft"), new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picture, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 5, 0) });
+
+            Assert.Equal(Rectangle.FromLTRB(before.Left + 10, before.Top + 5, before.Right, before.Bottom), picture.Bounds);
         }
 
         [Fact]

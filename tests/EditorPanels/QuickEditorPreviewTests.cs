@@ -1,8 +1,10 @@
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Math3D;
 using OgreDotNet;
 using PelbeVex.DemoSystem.Core.Editors;
+using PelbeVex.DemoSystem.Core.Editors.GenericControls;
 using PelbeVex.QuickEditor;
 using Xunit;
 
@@ -49,6 +51,19 @@ namespace PelbeVex.Tests.EditorPanels
                 QuickEditorWindow.EndPreview();
                 Assert.Equal(new Vector3(0, 0, -200), camera.Position);
             }
+        }
+
+        [Fact]
+        public void TheCameraPadReleasesAKeyStillHeldWhenItsKeyCatcherLosesFocus()
+        {
+            PreviewCameraControl pad = new PreviewCameraControl();
+            bool[] sent = null;
+            pad.UserClick += delegate(bool[] flags) { sent = (bool[])flags.Clone(); };
+            RadioButton catcher = QuickEditorWindow.Find<RadioButton>(pad, "rbKeyCatcher");
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(catcher, new object[] { new KeyEventArgs(Keys.D) });
+            PelbeVex.Tests.Editor.EditorTests.Leave(catcher);
+
+            Assert.False(sent[PreviewCameraControl.UserKeyIds.MoveRight]);
         }
 
         private static void WaitUntilAtTheResetPlace(Camera camera)

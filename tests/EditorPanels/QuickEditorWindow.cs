@@ -32,8 +32,8 @@ namespace PelbeVex.Tests.EditorPanels
             return Form.OpenElement(controller.Id);
         }
 
-        // Ends the preview that opening a panel started, once its render loop runs (one ended
-        // before it starts runs on), so that none of its frames runs into another test.
+        // Ends the preview that opening a panel started, once its render loop runs, so that none
+        // of its frames runs into another test.
         public static void EndPreview()
         {
             for (int i = 0; i < 500 && Root.GetSingleton().GetNextFrameNumber() < 2; i++)

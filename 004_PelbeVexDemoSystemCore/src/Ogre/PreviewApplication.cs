@@ -55,13 +55,14 @@ namespace PelbeVex.DemoSystem.Core.Ogre
             // and StartUp then renders nothing.
             bool setupRes = Setup(true);
             isSetup = setupRes;
+            // Set here, before StartUp's thread runs, so that a Shutdown in between still ends it.
+            continueRendering = true;
             return setupRes;//Here return is setup 
         }
 
         public void StartUp()
         {
             // load scene
-            continueRendering = true;
             paused = false;
 
             if (isSetup)

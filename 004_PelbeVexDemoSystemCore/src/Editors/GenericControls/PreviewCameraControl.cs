@@ -923,12 +923,18 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls
 		}
 
 		/// <summary>
-		/// Unchecking on focus loss shows that keyboard control is off. Flags still set at that
-		/// moment are not cleared here.
+		/// Unchecking on focus loss shows that keyboard control is off. Keys still held then never
+		/// send their KeyUp here, so their flags are cleared and sent.
 		/// </summary>
 		private void rbKeyCatcher_Leave(object sender, EventArgs e)
 		{
 			rbKeyCatcher.Checked=false;
+			Array.Clear( keyFlags, 0, keyFlags.Length );
+
+			if( keyPress != null )
+			{
+				keyPress(keyFlags);
+			}
 		}
 
 		#endregion

@@ -104,9 +104,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.Light
         {
             if (!refresh)
             {
-                // SelectedItem is null until RefreshUI has selected a type, so a colour change
-                // before that throws here.
-                manager.SetMovableElementsParameters(cmbType.SelectedItem.ToString(),
+                // SelectedItem is null when the stored type is none of the items, which is
+                // then kept.
+                manager.SetMovableElementsParameters(cmbType.SelectedItem == null ? (string)manager.Light.Type.Get() : cmbType.SelectedItem.ToString(),
                     pDiffuseColor.BackColor,
                     pSpecularColor.BackColor);
                 

@@ -167,7 +167,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
             this.btnMM.Size = new System.Drawing.Size(25, 25);
             this.btnMM.TabIndex = 4;
             this.btnMM.Text = "+";
-            this.btnMM.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnMM.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnMM.UseVisualStyleBackColor = true;
             this.btnMM.Click += new System.EventHandler(this.btnMM_Click);
             // 

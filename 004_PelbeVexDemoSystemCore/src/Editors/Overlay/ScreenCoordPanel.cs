@@ -82,8 +82,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
 			}
 			else if (movingTL)
 			{
-				picOverlay.Left = e.X;
-				picOverlay.Top = e.Y;
+				picOverlay.Left = picOverlay.Left + e.X;
+				picOverlay.Top = picOverlay.Top + e.Y;
 				picOverlay.Width = picOverlay.Width - e.X;
 				picOverlay.Height = picOverlay.Height - e.Y;
 			}
@@ -97,7 +97,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.Overlay
 			if (e.Shift == true)
 			{
 				KeyShift = true;
-				if (picOverlay.Height != 0)
+				if (picOverlay.Height != 0 && picOverlay.Width != 0)
 				{
 					// Height over width, captured when Shift goes down. For example, 200x100 gives
 					// 0.5.
