@@ -8,6 +8,7 @@ using PelbeVex.DemoSystem.Core.Controllers;
 using PelbeVex.DemoSystem.Core.Editors;
 using PelbeVex.DemoSystem.Core.Editors.GenericControls;
 using PelbeVex.DemoSystem.Core.Editors.PathAnim;
+using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Elements.Demo;
 using PelbeVex.DemoSystem.Core.Managers;
 using PelbeVex.DemoSystem.Core.Ogre;
@@ -163,6 +164,19 @@ namespace PelbeVex.Tests.PathAnim
             Assert.Equal(new Vector3(10, -7, 70), Translation(0));
             PelbeVex.DemoSystem.Core.Math.Point3D p = Find<TreeDTrayectoryEditor>("trayectoryEditor").GetPositions()[0];
             Assert.Equal(new float[] { 10, -7, 70 }, new float[] { p.X, p.Y, p.Z });
+        }
+
+        [Fact]
+        public void ReorderingAKeyFrameInAViewReordersThePath()
+        {
+            Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 10, 20);
+            Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Right, 30, 40);
+            Mouse("bezierEditor1", "OnMouseDown", MouseButtons.Left, 10, 20);
+            Raise(Find<PathAnimEditor>("bezierEditor1"), "OnKeyDown", new KeyEventArgs(Keys.Next));
+            Assert.Equal(new Vector3(30, 40, 0), Translation(0));
+            Assert.Equal(new Vector3(10, 20, 0), Translation(1));
+            Type("txtPx", "5");
+            Assert.Equal(new Vector3(5, 20, 0), Translation(1));
         }
 
         [Fact]
@@ -328,6 +342,54 @@ namespace PelbeVex.Tests.PathAnim
             {
                 typeof(Manager).GetField("ogrePreviewService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Instance(), null);
             }
+        }
+
+        [Fact]
+        public void ThePreviewMovesAnElementChosenWhileItRuns()
+        {
+            PathTo100And40();
+            ThreadMessageQueue queue = InstallQueue();
+            try
+            {
+                SceneManager scene;
+                PreviewContext preview = Preview(out scene);
+                Press("btnPlay");
+                PreviewMessage play = Last(queue);
+                preview.ProcessMessage(play, 0.5f);
+                MovableElement cam2 = (MovableElement)project.NewElement("camera", "cam2").Element;
+                Element.MovableElement.Element = cam2;
+                preview.ProcessMessage(play, 0.5f);
+                Assert.Equal(new Vector3(25, 10, 0), cam2.OgreNode.GetWorldPosition());
+                Assert.Equal(Vector3.Zero, ((MovableElement)project.Elements.GetElement("cam")).OgreNode.GetWorldPosition());
+            }
+            finally
+            {
+                typeof(Manager).GetField("ogrePreviewService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Instance(), null);
+            }
+        }
+
+        [Fact]
+        public void AViewOfTheSameAxesFollowsBothCoordinates()
+        {
+            BezierEditor a = new BezierEditor(), b = new BezierEditor();
+            a.Axes = b.Axes = Axes.YZ;
+            b.Size = new System.Drawing.Size(100, 100);
+            a.AddBezierEditor(b);
+            Raise(b, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 40, 30, 0));
+            Assert.Equal(new System.Drawing.Point(10, 20), a.GetFigure(0).Position);
+        }
+
+        [Fact]
+        public void AViewNoOtherFollowsReportsThePointsItAddsAndMoves()
+        {
+            BezierEditor view = new BezierEditor();
+            int added = -1, moved = -1;
+            view.PointAdded += delegate (object s, int n, IBezierPoint f) { added = n; };
+            view.PointMoved += delegate (object s, int n, IBezierPoint f) { moved = n; };
+            Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Raise(view, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(new int[] { 0, 0 }, new int[] { added, moved });
         }
 
         [Fact]

@@ -182,6 +182,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
             Point pb = bez.GetPointOnCubicBezier(1);
             e.Graphics.DrawLine(myPen, pb1, pb);
+            myPen.Dispose();
+            drawFont.Dispose();
 
             DrawAxes(e.Graphics);
             DrawInitialPointIndicator(e.Graphics);
@@ -234,6 +236,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
                 Pen centerPen = new Pen(centerIndicatorColor);
                 g.FillEllipse(centerPen.Brush, p1.X, p1.Y, 6, 6);
+                centerPen.Dispose();
             
             }
         }
@@ -252,6 +255,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             p = ApplyZoom(p);
             g.DrawLine(pen, 0, p.Y, Width, p.Y);
             g.DrawLine(pen, p.X, 0, p.X, Height);
+            pen.Dispose();
             g.DrawString(((NameAxes)axes).ToString(), Font, Brushes.Black, Width - 30, 2);
         }
 
@@ -283,10 +287,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                 if (PointAdding != null)
                 {
                     PointAdding(this, (figures.Count - 1), resultFig);
-                    if (PointAdded != null)
-                    {
-                        PointAdded(this, (figures.Count - 1), resultFig);
-                    }
+                }
+                if (PointAdded != null)
+                {
+                    PointAdded(this, (figures.Count - 1), resultFig);
                 }
             }
             // для перемещения начала координат
@@ -385,10 +389,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                 if (PointMoving != null)
                 {
                     PointMoving(this, indexPoint, actFigure);
-                    if (PointMoved != null)
-                    {
-                        PointMoved(this, indexPoint, actFigure);
-                    }
+                }
+                if (PointMoved != null)
+                {
+                    PointMoved(this, indexPoint, actFigure);
                 }
             }
             // A left drag on empty space pans. Example: press at (50,50) and move to (53,48), and
@@ -485,6 +489,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             if (axes == Axes.YZ && relatedAxes == Axes.YZ)
             {
                 p.X = relatedPoint.X;
+                p.Y = relatedPoint.Y;
             }
 
             if (axes == Axes.YZ && relatedAxes == Axes.XZ)

@@ -71,6 +71,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             // (6 pixels by default) centred on it.
             Pen p2 = new Pen(color);
             g.FillEllipse(p2.Brush, new Rectangle(p.X - radio, p.Y - radio, radio * 2, radio * 2));
+            p2.Dispose();
         }
 
     }

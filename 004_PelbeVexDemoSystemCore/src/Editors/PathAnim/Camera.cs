@@ -46,7 +46,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             // lands back at p while the line and arrowhead come out turned by the rotation.
             g.RotateTransform(this.rotation, MatrixOrder.Append);
             Point[] points = new Point[]{p};
-            g.Transform.TransformPoints(points);
+            using (Matrix transform = g.Transform)
+                transform.TransformPoints(points);
             // Any transform the caller set on g is discarded here and again at the end.
             g.ResetTransform();
             g.RotateTransform(-this.rotation, MatrixOrder.Append);
@@ -64,6 +65,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             points2[3] = points2[0];
 
             g.FillPolygon(pen.Brush, points2);
+            pen.Dispose();
 
             g.ResetTransform();
         }

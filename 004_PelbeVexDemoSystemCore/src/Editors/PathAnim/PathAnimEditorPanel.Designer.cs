@@ -38,6 +38,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             this.trayectoryEditor.RotatedCamera += new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor.ThreeDPathAnimEditorChangeHandler(this.trayectoryEditor_RotatedCamera);
             this.trayectoryEditor.ChangedTimeCamera += new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor.ThreeDPathAnimEditorChangeHandler(this.trayectoryEditor_ChangedTimeCamera);
             this.trayectoryEditor.RemovedCamera += new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor.ThreeDPathAnimEditorChangeHandler(this.trayectoryEditor_RemovedCamera);
+            this.trayectoryEditor.ChangedCameraOrder += new PelbeVex.DemoSystem.Core.Editors.PathAnim.BezierEditor.BezierEditorChangedCameraOrderHandler(this.trayectoryEditor_ChangedCameraOrder);
             this.trayectoryEditor.DurantionChanged += new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor.DurationChangedHandler(this.trayectoryEditor_DurantionChanged);
             this.trayectoryEditor.SelectedCamera += new PelbeVex.DemoSystem.Core.Editors.PathAnim.TreeDTrayectoryEditor.ThreeDPointHandler(this.trayectoryEditor_SelectedCamera);
             // 

@@ -100,6 +100,15 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
             SetKeyFrames(frames);
         }
 
+        private void trayectoryEditor_ChangedCameraOrder(object source, int number, int newNumber)
+        {
+            List<KeyFrameItem> frames = new List<KeyFrameItem>(PathAnim.Keyframes);
+            KeyFrameItem frame = frames[number];
+            frames.RemoveAt(number);
+            frames.Insert(newNumber, frame);
+            SetKeyFrames(frames);
+        }
+
         private void trayectoryEditor_DurantionChanged(object source, float duration)
         {
             PathAnim.Duration.Set(duration);

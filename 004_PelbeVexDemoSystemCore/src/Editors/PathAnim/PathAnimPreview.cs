@@ -206,6 +206,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
                 recreate = true;
             }
 
+            // A new animated element forces a rebuild too, so it is initialized and the old one destroyed.
+            if (animatedElement != ((PathAnimElement)(BaseMessage.PathAnimController.Element)).MovableElement.Element)
+                recreate = true;
+
             if (recreate == true)
             {
                 // Teardown happens before the fields are replaced, so it releases the previous

@@ -65,6 +65,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         public event ThreeDPathAnimEditorChangeHandler ChangedTimeCamera;
         public event DurationChangedHandler DurantionChanged;
         public event ThreeDPathAnimEditorChangeHandler RemovedCamera;
+        public event BezierEditor.BezierEditorChangedCameraOrderHandler ChangedCameraOrder;
 
         /// <summary>
         /// Taken from the XY view alone. The views are kept at the same count and order, so index i
@@ -209,19 +210,29 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
         {
             this.bezierEditor1.ChangeOrderCamera(number, newNumber);
             this.bezierEditor2.ChangeOrderCamera(number, newNumber);
-          
+            OnChangedCameraOrder(number, newNumber);
         }
 
         private void bezierEditor2_ChangedCameraOrder(object sender, int number, int newNumber)
         {
             this.bezierEditor1.ChangeOrderCamera(number, newNumber);
             this.bezierEditor3.ChangeOrderCamera(number, newNumber);
+            OnChangedCameraOrder(number, newNumber);
         }
 
         private void bezierEditor1_ChangedCameraOrder(object sender, int number, int newNumber)
         {
             this.bezierEditor3.ChangeOrderCamera(number, newNumber);
             this.bezierEditor2.ChangeOrderCamera(number, newNumber);
+            OnChangedCameraOrder(number, newNumber);
+        }
+
+        private void OnChangedCameraOrder(int number, int newNumber)
+        {
+            actCamera = newNumber;
+            ShowDataCamera(newNumber);
+            if (ChangedCameraOrder != null)
+                ChangedCameraOrder(this, number, newNumber);
         }
 
 
@@ -409,7 +420,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.PathAnim
 
         /// <summary>
         /// Index of the last point the user selected. It stays -1 until a selection, so edits in
-        /// the text boxes are ignored until then. Adding or moving a point does not change it.
+        /// the text boxes are ignored until then. Adding or moving a point does not change it; a
+        /// reorder makes it the moved point's new index, which every view then selects.
         /// </summary>
         private int actCamera = -1;
         /// <summary>
