@@ -12,6 +12,13 @@ namespace PelbeVex.Tests.EditorPanels
         public void Press(MouseButtons button, int x, int y) { OnMouseDown(new MouseEventArgs(button, 1, x, y, 0)); }
         public void Wheel(int x, int y, int delta) { OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, x, y, delta)); }
         public void Key(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
+        public void Move(MouseButtons button, int x, int y) { OnMouseMove(new MouseEventArgs(button, 0, x, y, 0)); }
+        public void Draw()
+        {
+            using (Bitmap bitmap = new Bitmap(Width, Height))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                OnPaint(new PaintEventArgs(g, ClientRectangle));
+        }
     }
 
     public class ProjectionViewTests
@@ -58,6 +65,55 @@ namespace PelbeVex.Tests.EditorPanels
             Assert.Equal(Quaternion.FromAngleDegreeAxis(90, Vector3.UnitZ), added.Rotation);
             ProyectionView xz = QuickEditorWindow.Find<ProyectionView>(views, "pvXZ");
             Assert.Equal(0, xz.Controls.GetById("marker").ProjectionRotation, 3);
+        }
+
+        [Fact]
+        public void RotateDragOfABoxFollowsTheMouseStraightBelowAndLeftOfItsCentreAndThroughIt()
+        {
+            InputProjectionView xy = new InputProjectionView();
+            xy.Size = new Size(200, 100);
+            BoundingBoxProjectionObject box = new BoundingBoxProjectionObject();
+            box.Size = new Vector3(40, 20, 0);
+            xy.Controls.Add(box);
+            xy.Draw();
+            // Hovering shows a tooltip, which needs a window.
+            Form form = new Form();
+            form.Controls.Add(xy);
+
+            // The bottom-left corner (80,60) lies at 206.6 degrees about the centre (100,50),
+            // straight below it at 270 and straight left of it at 180.
+            xy.Move(MouseButtons.None, 80, 60);
+            xy.Press(MouseButtons.Left, 80, 60);
+            xy.Move(MouseButtons.Left, 100, 60);
+            Assert.Equal(-63, box.ProjectionRotation);
+            xy.Move(MouseButtons.Left, 70, 50);
+            xy.Move(MouseButtons.Left, 100, 50);
+            xy.Move(MouseButtons.Left, 70, 50);
+            Assert.Equal(27, box.ProjectionRotation);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ConeHandleDraggedOntoOrBehindTheSpotlightTipKeepsItsAngle()
+        {
+            InputProjectionView xy = new InputProjectionView();
+            xy.Size = new Size(200, 100);
+            LightProjectionObject light = new LightProjectionObject();
+            light.LightType = LightType.Spot;
+            xy.Controls.Add(light);
+            light.Selected = true;
+            xy.Draw();
+
+            // The tip is at x 125; the upper inner handle 20 px beyond it, 11 px off the axis.
+            xy.Press(MouseButtons.Left, 145, 39);
+            xy.Move(MouseButtons.Left, 144, 39);
+            float angle = light.InnerAngle;
+            xy.Move(MouseButtons.Left, 125, 30);
+            xy.Move(MouseButtons.Left, 115, 40);
+            Assert.Equal(angle, light.InnerAngle);
+            xy.Draw();
+            xy.Move(MouseButtons.Left, 145, 30);
+            Assert.Equal(45, light.InnerAngle, 3);
         }
     }
 }

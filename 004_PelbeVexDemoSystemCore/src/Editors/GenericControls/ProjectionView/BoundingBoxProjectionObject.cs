@@ -80,6 +80,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 new PointF(this.Left - ProjectionSize.Width/2, this.Top + ProjectionSize.Height/2)
             };
 
+            if (this.selectedPath != null)
+                this.selectedPath.Dispose();
             this.selectedPath = new GraphicsPath();
             Size s = new Size(this.vertexRadio * 2, this.vertexRadio * 2);
             foreach (PointF p in points)
@@ -130,10 +132,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             // Center, so the handle squares turn together with the box.
             this.selectedPath.Transform(m);
 
+            if (this.boundingBoxPath != null)
+                this.boundingBoxPath.Dispose();
             this.boundingBoxPath = new GraphicsPath();
             this.boundingBoxPath.AddPolygon(points);
             
             this.boundingBoxPath.Transform(m);
+            m.Dispose();
             
         }
 
@@ -203,6 +208,8 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 g.FillEllipse(rp.Brush, center.X - 2, center.Y - 2, 4, 4);
                
             }
+            rp.Dispose();
+            sb.Dispose();
         }
 
         internal override void OnMouseMove(object sender, MouseProjectionEventArgs e)
@@ -272,6 +279,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                                                 this.lastMousePoint, 
                                                 new PointF(0,0) });
                 path.Transform(m);
+                m.Dispose();
 
                 if (proportional)
                 {
@@ -302,6 +310,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 }
 
                 Console.WriteLine(string.Format("Center: {0}", Center));
+                path.Dispose();
                 this.CreatePath();
             }
             
@@ -323,14 +332,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
             // Atan of the absolute ratio gives 0 to 90 degrees, and the checks below map it into a
             // quadrant with screen Y pointing down. For example, a point up and to the right at 45
-            // degrees stays 45, and down-right becomes 315. A point directly above or below the
-            // centre divides by zero, and Atan(infinity) gives 90.
-            double angle = (Math.Atan((double)Math.Abs(center.Y - y) / (double)Math.Abs(center.X - x)) * 180 / Math.PI);
-            if (x > center.X && y > center.Y)
+            // degrees stays 45, and down-right becomes 315. A point directly above gives 90, below
+            // 270, left 180, and the centre itself 0.
+            double angle = (Math.Atan2((double)Math.Abs(center.Y - y), (double)Math.Abs(center.X - x)) * 180 / Math.PI);
+            if (x >= center.X && y > center.Y)
                 angle = 360 - angle;
             if (x < center.X && y > center.Y)
                 angle = 180 + angle;
-            if (x < center.X && y < center.Y)
+            if (x < center.X && y <= center.Y)
                 angle = 180 - angle;
             return angle;
         }
@@ -460,10 +469,13 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(new PointF[] { new Point(0, 0), (PointF)p, new PointF(0, 0) });
             path.Transform(m);
-            if (path.PathPoints[1].X >= this.ProjectionLocation.X - Math.Abs(this.ProjectionSize.Width) / 2
-                && path.PathPoints[1].X <= this.ProjectionLocation.X + Math.Abs(this.ProjectionSize.Width) / 2
-                && path.PathPoints[1].Y >= this.ProjectionLocation.Y - Math.Abs(this.ProjectionSize.Height) / 2
-                && path.PathPoints[1].Y <= this.ProjectionLocation.Y + Math.Abs(this.ProjectionSize.Height) / 2
+            m.Dispose();
+            PointF r = path.PathPoints[1];
+            path.Dispose();
+            if (r.X >= this.ProjectionLocation.X - Math.Abs(this.ProjectionSize.Width) / 2
+                && r.X <= this.ProjectionLocation.X + Math.Abs(this.ProjectionSize.Width) / 2
+                && r.Y >= this.ProjectionLocation.Y - Math.Abs(this.ProjectionSize.Height) / 2
+                && r.Y <= this.ProjectionLocation.Y + Math.Abs(this.ProjectionSize.Height) / 2
                 || (this.Selected && this.IsVertex(p)))
             {
                 return true;

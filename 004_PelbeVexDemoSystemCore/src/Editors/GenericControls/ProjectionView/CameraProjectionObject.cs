@@ -62,6 +62,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             // Applied after all shapes are added so body, cassettes and lens rotate together as
             // one figure.
             gPath.Transform(m);
+            m.Dispose();
 
             return gPath;
         }
@@ -83,11 +84,14 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             // 1, the others just pad the polygon.
             pathCamObjective.AddPolygon(new PointF[] { new Point(0, 0), p, new PointF(0, 0) });
             pathCamObjective.Transform(m);
+            m.Dispose();
+            PointF r = pathCamObjective.PathPoints[1];
+            pathCamObjective.Dispose();
 
             // Only the rectangular body counts as a hit; clicks on the cassettes or lens return
             // false.
-            return (pathCamObjective.PathPoints[1].X >= Left && pathCamObjective.PathPoints[1].X <= Left + baseCameraWidth &&
-                   pathCamObjective.PathPoints[1].Y >= Top && pathCamObjective.PathPoints[1].Y <= Top +  baseCameraHeight);
+            return (r.X >= Left && r.X <= Left + baseCameraWidth &&
+                   r.Y >= Top && r.Y <= Top +  baseCameraHeight);
         }
 
         #region Abstract Methods
@@ -97,7 +101,11 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             SolidBrush brush = new SolidBrush(Color.FromArgb(128, ForeColor.R, ForeColor.G, ForeColor.B));
 
             Pen pCamera = new Pen(ForeColor, 2);
-            g.DrawPath(pCamera, CreateCameraPath());
+            GraphicsPath path = CreateCameraPath();
+            g.DrawPath(pCamera, path);
+            path.Dispose();
+            pCamera.Dispose();
+            brush.Dispose();
         }
         //Clona esta cámara
         public override ProjectionViewObject Clone()

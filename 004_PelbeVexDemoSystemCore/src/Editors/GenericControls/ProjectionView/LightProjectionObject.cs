@@ -285,6 +285,9 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             }
 
             g.DrawPath(pen, p);
+            p.Dispose();
+            pen.Dispose();
+            b.Dispose();
         }
 
         #endregion
@@ -330,6 +333,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
                 p.AddEllipse(Left + 20, Top - 1, 2, 2);
             }
             p.Transform(m);
+            m.Dispose();
             return p;
         }
 
@@ -392,6 +396,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
             }
                         
             p.Transform(m);
+            m.Dispose();
             return p;
         }
               
@@ -413,8 +418,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
            
             // Example: 20 px along the axis and 11 px off it gives atan(0.55), about 28.8 degrees,
-            // not exactly 30, because the handle was placed with integer rounding. A zero distance
-            // gives 90 degrees, and dragging behind the tip gives a negative angle.
+            // not exactly 30, because the handle was placed with integer rounding. On or behind
+            // the tip there is no angle below 90 degrees, so the cone is left as it is.
+            if (p.X <= 0)
+                return;
             Double tangenteAngulo = (Double)p.Y / (Double)p.X;
             Double angulo = (System.Math.Atan(tangenteAngulo) * 180) / System.Math.PI;
             

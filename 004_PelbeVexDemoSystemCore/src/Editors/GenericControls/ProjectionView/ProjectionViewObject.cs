@@ -210,6 +210,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             Color c = this.Selected ? this.selectedForeColor : this.ForeColor;
             Pen p = new Pen(c);
             g.FillEllipse(p.Brush, new Rectangle((int)(this.Left - this.radio), (int)(this.Top - this.radio), (int)(this.radio * 2), (int)(this.radio * 2)));
+            p.Dispose();
         }
 
         internal virtual void OnMouseWheel(object sender, MouseProjectionEventArgs e) {
@@ -387,7 +388,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(new PointF[] { new PointF(0f, 0f), p, new PointF(0f, 0f) });
             path.Transform(m);
-            return new Point((int)System.Math.Round(path.PathPoints[1].X, 0), (int)System.Math.Round(path.PathPoints[1].Y, 0));
+            m.Dispose();
+            PointF r = path.PathPoints[1];
+            path.Dispose();
+            return new Point((int)System.Math.Round(r.X, 0), (int)System.Math.Round(r.Y, 0));
         }
 
         protected virtual void MovingVertex(int iVertex, Point p) {

@@ -78,7 +78,10 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView {
             pts[1] = new Point(pts[0].X, center.Y + radio);
             pts[2] = new Point(pts[0].X + radio * 3, center.Y);
             pts[3] = pts[0];
-            g.FillPolygon(p.Brush, pts);
+            Brush b = p.Brush;
+            g.FillPolygon(b, pts);
+            b.Dispose();
+            p.Dispose();
         }
 
         internal override void OnMouseWheel(object sender, MouseProjectionEventArgs e) {

@@ -803,6 +803,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
 		private void ProyectionView_MouseLeave(object sender, EventArgs e)
 		{
+			toolTipShowed = false;
 			toolTip.Hide(this);
 		}
 
@@ -1090,6 +1091,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
 				Pen pen = new Pen(centerIndicatorColor);
 				g.FillEllipse(pen.Brush, punto.X, punto.Y, 6, 6);
+				pen.Dispose();
 			}
 		}
 
@@ -1133,6 +1135,7 @@ namespace PelbeVex.DemoSystem.Core.Editors.GenericControls.ProjectionView
 
 			g.DrawLine(pen, 0, punto.Y, this.Width, punto.Y);
 			g.DrawLine(pen, punto.X, 0, punto.X, this.Height);
+			pen.Dispose();
 
 			g.DrawString(((NameAxes)axes).ToString(),this.Font,Brushes.Black,this.Width - 30, 2);
 		}
