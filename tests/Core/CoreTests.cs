@@ -1,16 +1,21 @@
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Math3D;
+using OgreDotNet;
 using PelbeVex.BgPartyInvitation.BomberMan;
 using PelbeVex.DemoSystem.Core.Animators;
 using PelbeVex.DemoSystem.Core.Audio;
 using PelbeVex.DemoSystem.Core.Elements;
 using PelbeVex.DemoSystem.Core.Elements.Demo;
+using PelbeVex.DemoSystem.Core.Elements.Scene;
 using PelbeVex.DemoSystem.Core.Managers;
 using PelbeVex.DemoSystem.Core.Parameters;
 using PelbeVex.DemoSystem.Core.Parameters.Types;
 using PelbeVex.DemoSystem.Core.Repositories;
 using PelbeVex.DemoSystem.Core.Sequences;
+using PelbeVex.DemoSystem.Core.Services;
 using Xunit;
 
 namespace PelbeVex.Tests.Core
@@ -33,6 +38,31 @@ namespace PelbeVex.Tests.Core
             foreach (Element element in repository.GetElements(typeof(Element)))
                 result += ElementFactoriesManager.Instance().GetFactory(element.ElementFamily).Serialize(element);
             return result;
+        }
+
+        const string Logo = "<material id='mat'><materialname>PlayDemo/Logo</materialname></material>" +
+            "<overlay id='logo'><material>mat</material><topleft x='0' y='1'/><bottomright x='1' y='0'/></overlay>";
+
+        /// <summary>A private field's value, where only the stand-in or the element holds it.</summary>
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static float LogoAlpha()
+        {
+            Material material = new MaterialPtr(MaterialManager.Instance.getByName("PlayDemo/Logo")).Get();
+            return (float)Field(material.GetTechnique(0).getPass(0).getTextureUnitState(0), "alphaArg2");
+        }
+
+        class Leaver : IObserver
+        {
+            public int Calls;
+            public void Updated(ISubjectObserved subject)
+            {
+                Calls++;
+                subject.Detach(this);
+            }
         }
 
         [Fact]
@@ -132,6 +162,96 @@ namespace PelbeVex.Tests.Core
                 "<simpleoverlayfader begintime='1' endtime='2'><type>out</type><overlay>logo</overlay></simpleoverlayfader>"));
             string[] frames = stage.Run("main", 2);
             Assert.Contains("| Rectangle2D ", frames[7]);
+        }
+
+        [Fact]
+        public void IntervalsStartOverWhenPlayedAgain()
+        {
+            Stage stage = new Stage(Scene + Logo, Stage.Sequence("main", "clock",
+                "<showobject begintime='1' endtime='2'><element>box</element><viewport>screen</viewport></showobject>" +
+                "<simpletranslate begintime='1' endtime='2'><element>box</element><start x='0' y='0' z='0'/><end x='4' y='0' z='0'/></simpletranslate>" +
+                "<overlayfader begintime='1' endtime='2'><start>0</start><end>1</end><overlay>logo</overlay></overlayfader>" +
+                "<simpleoverlayfader begintime='3' endtime='4'><type>out</type><overlay>logo</overlay></simpleoverlayfader>"));
+            string[] first = stage.Run("main", 1.5f);
+            float fadedIn = LogoAlpha();
+            stage.Run("main", 3.5f);
+            float fadedOut = LogoAlpha();
+            stage.Run("main", 4.5f);
+
+            // The soundtrack is sought back to 0.5 s, and the sequence plays on from there.
+            Sequence main = stage.Sequences.GetSequence("main");
+            main.Execute(-4, stage.Root, stage.SceneMgr);
+            string[] second = stage.Run("main", 5.5f);
+            Assert.EndsWith("| Entity box (3, 0, 0)", first[5]);
+            Assert.EndsWith("| Entity box (3, 0, 0)", second[3]);
+            Assert.Equal(fadedIn, LogoAlpha());
+            foreach (Animator animator in (System.Collections.Generic.List<Animator>)Field(main, "Animators"))
+                if (animator.AnimatorType == "simpleoverlayfader")
+                    ((StringParameter)animator.GetType().GetProperty("FaderType").GetValue(animator)).Set("in");
+            string[] rest = stage.Run("main", 7.5f);
+            Assert.Equal(1 - fadedOut, LogoAlpha());
+            Assert.DoesNotContain("Entity box", rest[rest.Length - 1]);
+        }
+
+        [Fact]
+        public void ElementsApplyOptionalParametersAndBoundTheirMembers()
+        {
+            Stage stage = new Stage(Scene + Logo + "<pathanim id='path'><duration>4</duration><interpolatemode>linear</interpolatemode></pathanim>" +
+                "<light id='lamp'><type>point</type><diffuseColour r='255' g='255' b='255' a='255'/><powerScale>2</powerScale></light>" +
+                "<group id='g'/><plane id='wide'><parentgroup>g</parentgroup><material>mat</material><width>4</width><height>2</height></plane>" +
+                "<plane id='tall'><parentgroup>g</parentgroup><material>mat</material><width>2</width><height>4</height></plane>", "");
+            Assert.True(stage.Elements.GetElement("path").Initialized);
+            Assert.Equal(2f, (float)Field(Field(stage.Elements.GetElement("lamp"), "light"), "powerScale"));
+            AxisAlignedBox box = ((GroupElement)stage.Elements.GetElement("g")).GetBoundingBox();
+            Assert.Equal(new Vector3(-2, -2, 0), box.GetMinimum());
+            Assert.Equal(new Vector3(2, 2, 1), box.GetMaximum());
+        }
+
+        [Fact]
+        public void ElementsReleaseWhatTheyAdded()
+        {
+            Stage stage = new Stage(Scene + Crowd + "<compositor id='bloom'><name>Bloom</name><viewport>screen</viewport></compositor>",
+                Stage.Sequence("main", "clock", "<executecompositor begintime='0' endtime='1'><compositor>bloom</compositor></executecompositor>"));
+            stage.Run("main", 0.5f);
+            Viewport screen = ((ViewportElement)stage.Elements.GetElement("screen")).OgreViewport;
+            Assert.Single(CompositorManager.Instance.getCompositorChain(screen));
+
+            Element crowd = stage.Elements.GetElement("bm");
+            crowd.Destroy(stage.Root, stage.SceneMgr);
+            crowd.Initialize(stage.Root, stage.SceneMgr);
+            Assert.True(stage.SceneMgr.HasSceneNode("bm_node_0"));
+        }
+
+        [Fact]
+        public void TextParametersRoundTripAndObserversMayLeave()
+        {
+            StringParameter text = new StringParameter("name", true);
+            text.Set("R&D <1>");
+            StringParameter loaded = new StringParameter("name", true);
+            loaded.Parse(Stage.Xml("<e>" + text.Serialize() + "</e>"));
+            Assert.Equal("R&D <1>", loaded.Get());
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Vector3Parameter vector = new Vector3Parameter("position", true);
+                vector.Set(new Vector3(1.5f, 2, 3));
+                Vector3Parameter copy = new Vector3Parameter("position", true);
+                copy.Parse(vector.ToString());
+                Assert.Equal(new Vector3(1.5f, 2, 3), copy.Get());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            SubjectObserved subject = new SubjectObserved();
+            Leaver first = new Leaver(), second = new Leaver();
+            subject.Attach(first);
+            subject.Attach(second);
+            subject.Notify();
+            Assert.Equal(1, second.Calls);
         }
 
         [Fact]

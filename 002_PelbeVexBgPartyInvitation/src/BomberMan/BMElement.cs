@@ -163,6 +163,12 @@ namespace PelbeVex.BgPartyInvitation.BomberMan
 
     protected override void destroyMovableElement(Root OgreRoot, SceneManager OgreSceneMgr)
     {
+        for (int i = 0; i < MAX_ENTITIES; i++)
+        {
+            bombermans[i].node.DetachAllObjects();
+            OgreSceneMgr.DestroyEntity(bombermans[i].entity);
+            OgreSceneMgr.DestroySceneNode(bombermans[i].node.GetName());
+        }
     }
 
     /// <summary>
@@ -175,8 +181,8 @@ namespace PelbeVex.BgPartyInvitation.BomberMan
         float length = (float)this.length.Get();
 
         return new AxisAlignedBox(
-         width / 2, DEF_BOUND_HEIGHT / 2, length / 2,
-        -width / 2, -DEF_BOUND_HEIGHT / 2, -length / 2);
+        -width / 2, -DEF_BOUND_HEIGHT / 2, -length / 2,
+         width / 2, DEF_BOUND_HEIGHT / 2, length / 2);
     }
     #region Public methods
 

@@ -108,8 +108,8 @@ namespace PelbeVex.BgPartyInvitation.ObjectArray
     }
     public override AxisAlignedBox GetBoundingBox()
     {
-        // The box is sized by the spin speed and does not cover the 880 by 880 grid.
-        return new AxisAlignedBox(MAX_ROT_SPEED, MAX_ROT_SPEED, MAX_ROT_SPEED, -MAX_ROT_SPEED, -MAX_ROT_SPEED, -MAX_ROT_SPEED);
+        // The spin-speed margin around the first copy, stretched over the 880 by 880 grid.
+        return new AxisAlignedBox(-MAX_ROT_SPEED, -MAX_ROT_SPEED, -MAX_ROT_SPEED, WIDTH_SEPARATION * (OBJECTS_ARRAY_LENGTH - 1) + MAX_ROT_SPEED, MAX_ROT_SPEED, HEIGHT_SEPARATION * (OBJECTS_ARRAY_WIDTH - 1) + MAX_ROT_SPEED);
     }
     #region Public methods
 

@@ -43,6 +43,7 @@ namespace PelbeVex.DemoSystem.Core.Animators
                 if (!onceExecuted)
                 {
                     onceExecuted = true;
+                    lastFrameAnimated = false;
                     // The first-frame hook runs before the first AnimateFrame, so the state it
                     // sets up is ready for that call.
                     AnimateFirstFrame(Time, ogreRoot, ogreSceneMgr);
@@ -65,8 +66,8 @@ namespace PelbeVex.DemoSystem.Core.Animators
         }
         public abstract void AnimateFirstFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr);
         public void AnimateLastFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr){
-            // lastFrameAnimated is never reset, so the last-frame hook runs only once per instance
-            // even if the window is entered again; an interval that never started is skipped.
+            // lastFrameAnimated is reset on each entry, so the last-frame hook runs once per stay
+            // in the window; an interval that never started is skipped.
             if(!lastFrameAnimated && onceExecuted){
                 this.animateLastFrame(Time, ogreRoot, ogreSceneMgr);
                 lastFrameAnimated=true;

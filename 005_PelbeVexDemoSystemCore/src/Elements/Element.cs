@@ -124,7 +124,7 @@ namespace PelbeVex.DemoSystem.Core.Elements
                 // name.
                 string strFormat = "<{0} id=\"{1}\">{2}</{0}>";
 
-                return string.Format(strFormat, elm.elmFamily, elm.id, SerializeParameters(elm));
+                return string.Format(strFormat, elm.elmFamily, System.Security.SecurityElement.Escape(elm.id), SerializeParameters(elm));
             }
 
             //serializa los param disponibles y que tengan valor del elemento

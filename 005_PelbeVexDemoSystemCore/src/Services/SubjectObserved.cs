@@ -30,12 +30,12 @@ namespace PelbeVex.DemoSystem.Core.Services
         }
 
         /// <summary>
-        /// Observers are called in attach order; detaching during notification would change the
-        /// list while it is being enumerated.
+        /// Observers are called in attach order; the list is copied first, so an observer may
+        /// attach or detach during notification.
         /// </summary>
         public void Notify(ISubjectObserved sender)
         {
-            foreach (IObserver observer in observers)
+            foreach (IObserver observer in new List<IObserver>(observers))
             {
                 observer.Updated(sender);
             }

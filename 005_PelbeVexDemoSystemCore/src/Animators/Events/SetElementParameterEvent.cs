@@ -142,7 +142,8 @@ namespace PelbeVex.DemoSystem.Core.Animators.Events
 			override protected string SerializeEvent(Event evn)
 			{
 				SetElementParameterEvent instance = (SetElementParameterEvent) evn;
-				return instance.Element.Serialize() + instance.ParameterValue.Serialize();
+				// The value is XML markup, so it is written as it is and not as escaped text.
+				return instance.Element.Serialize() + String.Format("<value>{0}</value>", instance.ParameterValue.Get());
 			}
 
 			public override string GetAnimatorTagName()

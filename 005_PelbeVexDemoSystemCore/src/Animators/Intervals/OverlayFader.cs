@@ -61,6 +61,7 @@ namespace PelbeVex.DemoSystem.Core.Animators.Intervals
             OverlayElement e = (OverlayElement)this.overlayElement.Element;
             // The duration is read once here, and AnimateFrame divides elapsed time by it.
             fadeDuration = EndTime - BeginTime;
+            totalTime = 0;
             sValue = (float)startValue.Get();
             eValue = (float)endValue.Get();
             // "mode" is optional and compared in any letter case. A string that matches none of

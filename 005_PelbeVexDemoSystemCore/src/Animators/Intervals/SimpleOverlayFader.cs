@@ -39,8 +39,9 @@ namespace PelbeVex.DemoSystem.Core.Animators.Intervals
 		    // The duration is read once, at the first frame, and AnimateFrame divides by it.
 		    // Example: BeginTime 2 and EndTime 6 give 4, so after 1 s the alpha is 0.25.
 		    fadeDuration = EndTime - BeginTime;
-            // Only "out", in any letter case, switches to fade-out. Every other value keeps the
-            // default fade-in.
+		    totalTime = 0;
+            // Only "out", in any letter case, switches to fade-out. Every other value fades in.
+            isFadeIn = true;
             if(((string)FaderType.Get()).ToLower() == "out")
             {
                 isFadeIn = false;

@@ -55,7 +55,7 @@ namespace PelbeVex.DemoSystem.Core.Animators.Intervals
 
 		public override void  AnimateFirstFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr)
 		{
-
+			this.elapsedTime = 0f;
 		}
 
 		public override void animateLastFrame(float Time, OgreDotNet.Root ogreRoot, OgreDotNet.SceneManager ogreSceneMgr)
@@ -71,8 +71,7 @@ namespace PelbeVex.DemoSystem.Core.Animators.Intervals
 		{
 			Math3D.Vector3 startPosition = (Math3D.Vector3) this.startPosition.Get();
 			Math3D.Vector3 endPosition = (Math3D.Vector3) this.endPosition.Get();
-			// elapsedTime is never reset in this class, so a second run of the same instance
-			// starts from where the last one stopped.
+			// elapsedTime is reset at each first frame, so a second run starts from the start.
 			this.elapsedTime += frameTime;
 
 			float newX;

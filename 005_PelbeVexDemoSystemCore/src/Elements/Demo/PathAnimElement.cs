@@ -62,9 +62,10 @@ namespace PelbeVex.DemoSystem.Core.Elements.Demo
 
 		protected override void InitializeElement(OgreDotNet.Root OgreRoot, OgreDotNet.SceneManager OgreSceneMgr)
 		{
-			// The target is initialized here, before its node is used for the track. This happens
-			// even when the element is absent, because the reference is not checked.
-			this.movableElement.Element.Initialize(OgreRoot, OgreSceneMgr);
+			// The target is optional; when present it is initialized here, before its node is used
+			// for the track.
+			if (this.movableElement.IsPresent)
+				this.movableElement.Element.Initialize(OgreRoot, OgreSceneMgr);
 
 			// The animation and its state share the element Id as their name, and DestroyElement
 			// relies on that to remove both.
@@ -82,20 +83,24 @@ namespace PelbeVex.DemoSystem.Core.Elements.Demo
 			}
 
 			MovableElement movableElementInstance = (MovableElement) this.movableElement.Element;
-			// Each path claims its own track handle on the node, so several paths can animate one
-			// element.
-			this.ogreAnimationTrack = this.ogreAnimation.CreateNodeTrack(movableElementInstance.GetFreeAnimationHandler(), movableElementInstance.OgreNode);
-			this.ogreAnimationTrack.SetUseShortestRotationPath(true);
-			foreach (KeyFrameItem item in this.keyframes)
+			// Without a target the animation has no track and nothing moves.
+			if (movableElementInstance != null)
 			{
-				// Keyframe times should fall within the duration; translation is always set, while
-				// rotation and scale only when given.
-				OgreDotNet.TransformKeyFrame keyFrame = this.ogreAnimationTrack.createNodeKeyFrame((float) item.Time.Get());
-				keyFrame.SetTranslate((Math3D.Vector3) item.Traslation.Get());
-				if (item.Rotation.IsPresent)
-					keyFrame.SetRotation((Math3D.Quaternion) item.Rotation.Get());
-				if (item.Scale.IsPresent)
-					keyFrame.SetScale((Math3D.Vector3) item.Scale.Get());
+				// Each path claims its own track handle on the node, so several paths can animate one
+				// element.
+				this.ogreAnimationTrack = this.ogreAnimation.CreateNodeTrack(movableElementInstance.GetFreeAnimationHandler(), movableElementInstance.OgreNode);
+				this.ogreAnimationTrack.SetUseShortestRotationPath(true);
+				foreach (KeyFrameItem item in this.keyframes)
+				{
+					// Keyframe times should fall within the duration; translation is always set, while
+					// rotation and scale only when given.
+					OgreDotNet.TransformKeyFrame keyFrame = this.ogreAnimationTrack.createNodeKeyFrame((float) item.Time.Get());
+					keyFrame.SetTranslate((Math3D.Vector3) item.Traslation.Get());
+					if (item.Rotation.IsPresent)
+						keyFrame.SetRotation((Math3D.Quaternion) item.Rotation.Get());
+					if (item.Scale.IsPresent)
+						keyFrame.SetScale((Math3D.Vector3) item.Scale.Get());
+				}
 			}
 
 			// Playback starts at time 0 and loops, so added time past the duration wraps around.

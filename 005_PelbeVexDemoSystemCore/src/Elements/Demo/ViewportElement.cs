@@ -173,6 +173,9 @@ namespace PelbeVex.DemoSystem.Core.Elements.Demo
 
         protected override void DestroyElement(Root OgreRoot, SceneManager OgreSceneMgr)
         {
+            viewport.GetTarget().RemoveListener(ogreRTD);
+            if (ogreMaterial != null)
+                MaterialManager.GetSingleton().remove(this.Id + "Mat");
         }
 
 

@@ -127,6 +127,8 @@ namespace PelbeVex.DemoSystem.Core.Elements.Resources {
             string ogreCompoName = (string)compositorName.Get();
 
             if ( enabled ) {
+                // The instance added at initialization or by an earlier enable is removed first.
+                setEnabled(false);
 
                 // Add compositor to viewport.
                 int position = -1;

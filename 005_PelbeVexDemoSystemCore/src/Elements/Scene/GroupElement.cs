@@ -88,10 +88,11 @@ namespace PelbeVex.DemoSystem.Core.Elements.Scene
                 }
                 else
                 {
-                    if (BB.GetMaximum() < LocBB.GetMaximum())
-                        BB.SetMaximum(LocBB.GetMaximum());
-                    if (BB.GetMinimum() > LocBB.GetMinimum())
-                        BB.SetMinimum(LocBB.GetMinimum());
+                    // Widened axis by axis.
+                    Math3D.Vector3 max = BB.GetMaximum(), locMax = LocBB.GetMaximum();
+                    BB.SetMaximum(new Math3D.Vector3(System.Math.Max(max.x, locMax.x), System.Math.Max(max.y, locMax.y), System.Math.Max(max.z, locMax.z)));
+                    Math3D.Vector3 min = BB.GetMinimum(), locMin = LocBB.GetMinimum();
+                    BB.SetMinimum(new Math3D.Vector3(System.Math.Min(min.x, locMin.x), System.Math.Min(min.y, locMin.y), System.Math.Min(min.z, locMin.z)));
                 }
 
             }

@@ -165,6 +165,9 @@ namespace PelbeVex.DemoSystem.Core.Elements.Scene {
             if ( direction.IsPresent )  {
                 light.SetDirection((Math3D.Vector3)direction.Get());
             }
+            if ( powerScale.IsPresent ) {
+                light.setPowerScale((float)powerScale.Get());
+            }
             if ( spotlightFallof.IsPresent ) {
                 light.setSpotlightFalloff((float)spotlightFallof.Get());
             }

@@ -80,7 +80,7 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
         protected override string SerializeParameter()
         {
             string ser_str = "<{0}>{1}</{0}>";
-            return String.Format(ser_str, ParamName, element.Id);
+            return String.Format(ser_str, ParamName, System.Security.SecurityElement.Escape(element.Id));
         }
 
     }

@@ -31,7 +31,7 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
         protected override string SerializeParameter()
         {
             string format = "<{0}>{1}</{0}>";
-            return string.Format(format, ParamName, value);
+            return string.Format(format, ParamName, System.Security.SecurityElement.Escape(value));
         }
 
         protected override void set(object newValue)

@@ -74,11 +74,10 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
                 try
                 {
                     Vector3 parsedPos = new Vector3();
-                    // float.Parse uses the current culture, unlike the XmlUtils helpers used for
-                    // XML.
-                    parsedPos.x = float.Parse(coords[0]);
-                    parsedPos.y = float.Parse(coords[1]);
-                    parsedPos.z = float.Parse(coords[2]);
+                    // Invariant culture, as for XML, since the parts are comma separated.
+                    parsedPos.x = XmlUtils.floatParse(coords[0]);
+                    parsedPos.y = XmlUtils.floatParse(coords[1]);
+                    parsedPos.z = XmlUtils.floatParse(coords[2]);
 
                     Value = parsedPos;
                 }
@@ -96,7 +95,7 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
             if (Value != null)
             {
                 Vector3 conv = (Vector3)Value;
-                return string.Format("{0},{1},{2}", conv.x, conv.y, conv.z);
+                return string.Format("{0},{1},{2}", XmlUtils.floatSerialize(conv.x), XmlUtils.floatSerialize(conv.y), XmlUtils.floatSerialize(conv.z));
             }
             else
             {
