@@ -240,6 +240,16 @@ namespace PelbeVex.Tests.Core
                 Vector3Parameter copy = new Vector3Parameter("position", true);
                 copy.Parse(vector.ToString());
                 Assert.Equal(new Vector3(1.5f, 2, 3), copy.Get());
+                QuaternionParameter turn = new QuaternionParameter("rotation", true);
+                turn.Set(new Quaternion(0.5f, 0.5f, 0.5f, 0.5f));
+                QuaternionParameter turnCopy = new QuaternionParameter("rotation", true);
+                turnCopy.Parse(turn.ToString());
+                Assert.Equal(0.5f, ((Quaternion)turnCopy.Get()).x);
+                ScreenCoordParameter corner = new ScreenCoordParameter("pos", true);
+                corner.Set(new Vector2(0.25f, 0.75f));
+                ScreenCoordParameter cornerCopy = new ScreenCoordParameter("pos", true);
+                cornerCopy.Parse(corner.ToString());
+                Assert.Equal(0.25f, ((Vector2)cornerCopy.Get()).x);
             }
             finally
             {

@@ -65,12 +65,11 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types {
             if ( Components.Length == 4 ) {
                 try {
                     Quaternion nValue = new Quaternion();
-                    // float.Parse uses the current culture, so a comma decimal separator would
-                    // clash with the comma used to split components.
-                    nValue.x = float.Parse(Components[0]);
-                    nValue.y = float.Parse(Components[1]);
-                    nValue.z = float.Parse(Components[2]);
-                    nValue.w = float.Parse(Components[3]);
+                    // Invariant culture, as for XML, since the components are comma separated.
+                    nValue.x = XmlUtils.floatParse(Components[0]);
+                    nValue.y = XmlUtils.floatParse(Components[1]);
+                    nValue.z = XmlUtils.floatParse(Components[2]);
+                    nValue.w = XmlUtils.floatParse(Components[3]);
                     Value = nValue;
                 } catch {
                     throw new ApplicationException("No valid value.");
@@ -81,7 +80,7 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types {
         public override string ToString() {
             if ( Value != null ) {
                 Quaternion val = (Quaternion)Value;
-                return string.Format("{0},{1},{2},{3}", val.x, val.y, val.z, val.w);
+                return string.Format("{0},{1},{2},{3}", XmlUtils.floatSerialize(val.x), XmlUtils.floatSerialize(val.y), XmlUtils.floatSerialize(val.z), XmlUtils.floatSerialize(val.w));
             } else {
                 return "";
             }

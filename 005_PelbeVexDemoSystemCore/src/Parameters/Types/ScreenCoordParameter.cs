@@ -62,10 +62,9 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
                 try
                 {
                     Vector2 parsedPos = new Vector2();
-                    // Parsed with the current culture, so the decimal separator follows system
-                    // settings.
-                    parsedPos.x = float.Parse(coords[0]);
-                    parsedPos.y = float.Parse(coords[1]);
+                    // Invariant culture, as for XML, since the parts are comma separated.
+                    parsedPos.x = XmlUtils.floatParse(coords[0]);
+                    parsedPos.y = XmlUtils.floatParse(coords[1]);
                     this.Value = parsedPos;
                 }
                 catch
@@ -81,7 +80,7 @@ namespace PelbeVex.DemoSystem.Core.Parameters.Types
             if (Value != null)
             {
                 Vector2 conv = (Vector2)Value;
-                return string.Format("{0},{1}", conv.x, conv.y);
+                return string.Format("{0},{1}", XmlUtils.floatSerialize(conv.x), XmlUtils.floatSerialize(conv.y));
             }
             else
             {
